@@ -1,0 +1,4 @@
+public enum ActionAfterLevelKind {
+	NextLevel,
+	WorldMap,
+}

@@ -1,0 +1,12 @@
+public enum ArtifactKind {
+	None,
+	Crown,
+	DeadlyRuby,
+	Ring,
+	Ruby,
+	RubyRing,
+	UltimateRuby,
+	UnlockerRuby,
+
+	RubyMultiplier,
+}

@@ -1,0 +1,5 @@
+public enum BonusStatus {
+	None,
+	Available,
+	Received,
+}

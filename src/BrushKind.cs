@@ -1,0 +1,23 @@
+public enum BrushKind {
+	None,
+	Available,
+	Pasable,
+	Cage,
+	Empty,
+	Jelly,
+	Candy,
+	Collector,
+	Gravity,
+	GeneratorOn,
+	GeneratorOff,
+	Default,
+	Copy,
+	Paste,
+	Wall,
+	HorizontalWall,
+	Changeling,
+	InputGate,
+	OutputGate,
+
+	Gold,
+}

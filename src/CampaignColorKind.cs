@@ -1,0 +1,6 @@
+public enum CampaignColorKind {
+	Default,
+	Shadow,
+	Static,
+	Reversed,
+}

@@ -1,0 +1,5 @@
+public enum CornerFillKind {
+	Default,
+	Random,
+	Anternation,
+}

@@ -1,0 +1,6 @@
+public enum DefeatMode {
+	None,
+	Resurrect,
+	HeroDeath,
+	Restart,
+}

@@ -1,0 +1,7 @@
+public enum DifficultyLevel {
+	None,
+	Easy, 
+	Normal,
+	Hard,
+	Insane
+}

@@ -1,0 +1,4 @@
+public interface Ferr2D_IPath
+{
+    void RecreatePath(bool aFullRebuild);
+}

@@ -1,0 +1,7 @@
+public enum Ferr_JSONType {
+    String,
+    Number,
+    Object,
+    Array,
+    Bool
+}

@@ -1,0 +1,6 @@
+public enum FinishState {
+	None,
+	Win,
+	Disconnected,
+	Lose,
+}

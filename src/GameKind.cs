@@ -1,0 +1,6 @@
+public enum GameKind {
+	Dev,
+	Campaign,
+	Editor,
+	RandomServerLevel,
+}

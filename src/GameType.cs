@@ -1,0 +1,3 @@
+public enum GameType {
+	None, Dev, Skirmish, Campaign, Network, AfterNetwork
+}

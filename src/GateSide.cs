@@ -1,0 +1,7 @@
+public enum GateSide {
+	Up,
+	Right,
+	Down,
+	Left,
+	Center,
+}

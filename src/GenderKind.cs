@@ -1,0 +1,5 @@
+public enum GenderKind {
+	None,
+	Male,
+	Female,
+}

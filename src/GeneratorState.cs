@@ -1,0 +1,5 @@
+public enum GeneratorState {
+	Default,
+	ForceEnabled,
+	ForceDisabled,
+}

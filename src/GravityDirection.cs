@@ -1,0 +1,6 @@
+public enum GravityDirection {
+	Down,
+	Right,
+	Up,
+	Left,
+}

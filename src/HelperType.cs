@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public enum HelperType {
+	Cube,
+	Sphere,
+	WireCube,
+	WireSphere,
+	Dot,
+	Cross,
+	X,
+	Circle,
+	Polygon,
+	None,
+}

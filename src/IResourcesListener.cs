@@ -1,0 +1,11 @@
+public interface IResourcesListener {
+	void RemoveResourceListener();
+
+	void AddResourceListener();
+
+	void UpdateResources();
+
+	void AnimateListener();
+
+	ResourceType GetResourceType();
+}

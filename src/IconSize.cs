@@ -1,0 +1,6 @@
+public enum IconSize {
+	Normal,
+	Big,
+	Small,
+	Font,
+}

@@ -1,0 +1,9 @@
+public class IxtySKU {
+
+	public IxtySKU() {
+		
+	}
+
+	public string key { get; set; }
+	public string value { get; set; }
+}

@@ -1,0 +1,7 @@
+public class LastWinLevelPopup : WinLevelPopup
+{
+    public void TapMoreGames()
+    {
+        ZenmerexPopupMoreGames5.ShowPopup();
+    }
+}

@@ -1,0 +1,9 @@
+public enum LevelButtonAction {
+	NoAction,
+	StartLevel,
+	ShowLevelRequirements,
+	ShowLevelUnlock,
+	CampaignUnlockScreen,
+	ShowBonusPopupStart,
+	ShowBonusPopupLocked,
+}

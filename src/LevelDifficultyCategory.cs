@@ -1,0 +1,8 @@
+public enum LevelDifficultyCategory {
+	None,
+	Tutorial,
+	Easy,
+	Normal,
+	Blocker,
+	NewMechanics,
+}

@@ -1,0 +1,14 @@
+public enum LevelRequirementType {
+	None,
+	Or,
+	And,
+
+	Vip,
+	Friends,
+
+	Time,
+	Keys,
+	Ruby,
+	Stars,
+	Artifact,
+}

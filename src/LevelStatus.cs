@@ -1,0 +1,6 @@
+public enum LevelStatus {
+	Unknown,
+	Locked,
+	Unlocked,
+	Completed,
+}

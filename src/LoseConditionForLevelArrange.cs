@@ -1,0 +1,5 @@
+public enum LoseConditionForLevelArrange {
+	None,
+	Moves,
+	Time,
+}

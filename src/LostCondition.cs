@@ -1,0 +1,7 @@
+public enum LostCondition {
+	TimeOut,
+	MovesOut,
+	ManualLost,
+	NoPossibleMoves,
+	NoPossibleHarvest,
+}

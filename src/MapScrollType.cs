@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum MapScrollType {
+	None,
+	Horizontal,
+	Vertical,
+	Both,
+	BothVertical,
+	Fill,
+}

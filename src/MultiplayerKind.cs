@@ -1,0 +1,10 @@
+public enum MultiplayerKind {
+	None,
+
+	Skirmish,
+	Deathmatch,
+	Cooperative,
+	QuickPlay,
+	DuelHuman,
+	DuelNature,
+}

@@ -1,0 +1,9 @@
+public enum MusicTrackKind {
+	None,
+
+	MainMenu,
+	InGame,
+	FinalScreen,
+	Map,
+	Starring,
+}
