@@ -6,7 +6,7 @@ class InterstitialAdmob : AbstractAdsProvider
         base.InitInternal (eventConfig, place);
         
         if (!string.IsNullOrEmpty (eventConfig.data)) {
-            The.config.adUnitId = The.config.adUnitId;
+            The.config.adUnitId = eventConfig.data;
         }
     }
     

@@ -42,7 +42,7 @@ public class SoundCandyManager : MonoBehaviour
     {
         foreach (var soundSetting in candySounds)
         {
-            if (itemKind == soundSetting.itemKind || itemKind == ItemKind.None)
+            if (itemKind == soundSetting.itemKind || itemKind == ItemKind.None || soundSetting.itemKind == ItemKind.None)
             {
                 if (colorKind == soundSetting.colorKind || colorKind == ColorKind.None ||
                     soundSetting.colorKind == ColorKind.None)

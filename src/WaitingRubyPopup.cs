@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public class WaitingRubyPopup : IngamePopup
+public class WaitingRubyPopup : IngamePopup, IResourcesListener
 {
     public UIButton BackToShop;
 
@@ -32,6 +32,30 @@ public class WaitingRubyPopup : IngamePopup
         }
     }
 
+    protected override void BeforeClose()
+    {
+        RemoveResourceListener();
+    }
+
+    public void RemoveResourceListener()
+    {
+        GuiBase.RemoveResourceListener(this);
+    }
+
+    public void AddResourceListener()
+    {
+        GuiBase.AddResourceListener(this);
+    }
+
+    public void AnimateListener()
+    {
+    }
+
+    public ResourceType GetResourceType()
+    {
+        return ResourceType.Ruby;
+    }
+
     public static void ShowPopup(Action onClose = null)
     {
         if (popup == null)
@@ -40,6 +64,7 @@ public class WaitingRubyPopup : IngamePopup
             popup = PrefabLibrary.GetPreloadedPopup(typeof(WaitingRubyPopup), 0) as WaitingRubyPopup;
             popup.SetRubies(Wealth.Get(WealthType.RUBIES));
             popup.onClose = onClose;
+            popup.AddResourceListener();
             popup.StartAnimation();
         }
         else

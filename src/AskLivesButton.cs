@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Asks friends for lives.
+public class AskLivesButton : MonoBehaviour {
+}

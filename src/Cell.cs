@@ -1,0 +1,62 @@
+using UnityEngine;
+
+public class Cell
+{
+    public static float height = 1f;
+
+    public int column;
+    public int row;
+    public CellConfig cellConfig;
+
+    public CandyObject candy;
+    public MovingJelly movingJelly;
+    public bool cage;
+
+    private bool tutorialCanMove = true;
+    private bool tutorialVisible = true;
+
+    public Vector3 localPosition
+    {
+        get { return GetTargetPosition(column, row); }
+    }
+
+    // Columns go right one unit each, rows go down one cell height each.
+    public static Vector3 GetTargetPosition(float column, float row)
+    {
+        return new Vector3(column, -row*height, 0);
+    }
+
+    public CandyObject GetNeighbour(int dx, int dy)
+    {
+        foreach (var cell in The.gameLogic.cells)
+        {
+            if (cell.column == column + dx && cell.row == row + dy)
+            {
+                return cell.candy;
+            }
+        }
+        return null;
+    }
+
+    public bool IsAvailable()
+    {
+        return cellConfig != null && cellConfig.isAvalable;
+    }
+
+    public bool CanMove()
+    {
+        return IsAvailable() && tutorialCanMove && !cage && candy != null && candy.CanMove()
+               && (movingJelly == null || movingJelly.CanMove());
+    }
+
+    public void SetTutorial(bool canMove, bool visible)
+    {
+        tutorialCanMove = canMove;
+        tutorialVisible = visible;
+    }
+
+    // A new normal candy comes from the board's candy making (issue 4).
+    public void AddNormalCandy()
+    {
+    }
+}

@@ -1,0 +1,3 @@
+public static class FrameUtils {
+	public const int MILISECONDS_IN_SECOND = 1000;
+}

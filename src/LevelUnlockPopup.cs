@@ -1,0 +1,24 @@
+using System;
+
+// Shows what a locked level needs (keys or stars); its requirement buttons unlock it.
+public class LevelUnlockPopup : IngamePopup {
+	private Action onUnlock;
+
+	public static void ShowPopup(LevelConfigAbstract level, Action onUnlock, Action onClose) {
+		LevelUnlockPopup popup = PrefabLibrary.GetPreloadedPopup(typeof(LevelUnlockPopup)) as LevelUnlockPopup;
+		popup.onUnlock = onUnlock;
+		popup.onClose = onClose;
+		popup.StartAnimation();
+	}
+
+	// The level was unlocked: closes without the cancel action and goes on with the unlock action.
+	internal void Unlock() {
+		Action callback = onUnlock;
+		onUnlock = null;
+		onClose = null;
+		Close();
+		if (callback != null) {
+			callback();
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+// One item of the mailbox list.
+public class MailBoxButton : MonoBehaviour {
+	public bool Selected { get; set; }
+
+	private MailboxItem item;
+
+	public void SetItem(MailboxItem item) {
+		this.item = item;
+	}
+
+	public MailboxItem GetMailboxItem() {
+		return item;
+	}
+
+	// Places the button as the index-th row of the list, paddingY apart.
+	public void SetPosition(int index, int paddingY) {
+		transform.localPosition = new Vector3(0f, -index * paddingY, 0f);
+	}
+}

@@ -1,0 +1,7 @@
+public class NormalCandy : CandyObject
+{
+    public override ItemKind GetKind()
+    {
+        return ItemKind.Normal;
+    }
+}

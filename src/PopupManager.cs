@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+
+// What popups the game has, and the shop entry.
+public static class PopupManager {
+	public static bool PopupExists(Type popupType) {
+		return popupType != null && typeof(IngamePopup).IsAssignableFrom(popupType) && !popupType.IsAbstract;
+	}
+
+	// The popup made from its prefab, without showing it; with create false only one made before.
+	public static IngamePopup GetPopup(Type popupType, int index, bool create) {
+		if (!PopupExists(popupType)) {
+			return null;
+		}
+		if (create) {
+			return PrefabLibrary.GetPreloadedPopup(popupType, index);
+		}
+		return PrefabLibrary.FindPopup(popupType, index);
+	}
+
+	public static void OpenShop(ShopFocusType focus, Action onClose) {
+		Debug.LogWarning("Shop not found: " + focus);
+		if (onClose != null) {
+			onClose();
+		}
+	}
+}

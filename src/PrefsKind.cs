@@ -1,0 +1,9 @@
+public enum PrefsKind {
+	ShowShortcuts,
+	rated,
+	rubies,
+	lives,
+	premiumAccount,
+	clientUid,
+	signedIn,
+}

@@ -1,0 +1,3 @@
+public enum PurchaseType {
+	non_consumable_and_android_purchase,
+}

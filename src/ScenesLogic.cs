@@ -1,0 +1,61 @@
+using UnityEngine;
+
+// The scene changes (The.scenesLogic). Scenes are not written: a level's game scene is made in code, the world map is a name.
+public class ScenesLogic
+{
+	public const string WorldMapScene = "WorldMap";
+	public const string GameScene = "Game";
+
+	public string currentScene = WorldMapScene;
+	private GameObject gameScene;
+
+	public void LoadLevel(LevelConfigAbstract level)
+	{
+		UnloadGameScene();
+		The.levelAbstract = level;
+		currentScene = GameScene;
+		gameScene = new GameObject(GameScene);
+		gameScene.AddComponent<GameLogic>();
+		Debug.Log("Scene " + currentScene + ": level " + level.levelParameters.campaign + " " + level.levelParameters.index);
+	}
+
+	public void LoadIncompletedLevel()
+	{
+		CampaignLevelIndex index = ProgressLogic.GetMaxUnlockedLevelAndCampaign();
+		LevelConfigAbstract level = The.campaigns.GetLevelByIndex(index.campaign, index.levelIndex, false);
+		if (level == null)
+		{
+			LoadWorldMapSceneOrMenu();
+			return;
+		}
+		LoadLevel(level);
+	}
+
+	public void LoadWorldMapSceneOrMenu()
+	{
+		UnloadGameScene();
+		currentScene = WorldMapScene;
+		Debug.Log("Scene " + currentScene);
+	}
+
+	public void QuitGame()
+	{
+		LoadWorldMapSceneOrMenu();
+	}
+
+	public void Replay()
+	{
+		LevelConfigAbstract level = The.levelAbstract;
+		LoadLevel(level);
+	}
+
+	private void UnloadGameScene()
+	{
+		if (gameScene != null)
+		{
+			Object.Destroy(gameScene);
+		}
+		gameScene = null;
+		The.gameLogicAbstract = null;
+	}
+}

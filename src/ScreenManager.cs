@@ -1,0 +1,6 @@
+// Fits the GUI to the screen size.
+public class ScreenManager {
+	public void ResizeScreen() {
+		GuiBase.UpdateResizeKoef();
+	}
+}

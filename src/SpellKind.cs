@@ -1,0 +1,4 @@
+public enum SpellKind {
+	None,
+	Shuffle,
+}

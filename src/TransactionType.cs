@@ -1,0 +1,4 @@
+public enum TransactionType {
+	ConvertRubiesToKeys,
+	LifeGift,
+}

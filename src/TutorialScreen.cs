@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class TutorialScreen : IngamePopup {
+	static TutorialScreen current;
+
+	public static bool ShowPopup(TutorialKind kind, Vector3 position) {
+		CloseTutorialPopup();
+		if (!PopupManager.PopupExists(typeof(TutorialScreen))) {
+			return false;
+		}
+
+		current = PrefabLibrary.GetPreloadedPopup(typeof(TutorialScreen), 0) as TutorialScreen;
+		current.transform.position = position;
+		current.StartAnimation();
+		return true;
+	}
+
+	public static void CloseTutorialPopup() {
+		if (current != null) {
+			current.Close();
+		}
+		current = null;
+	}
+}

@@ -1,0 +1,6 @@
+public enum UnlockState {
+	Unlocked,
+	Locked,
+	RequirementsNotMet,
+	CampaignLocked,
+}

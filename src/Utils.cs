@@ -1,0 +1,40 @@
+using System.Globalization;
+using System.Text;
+using System.Text.RegularExpressions;
+using UnityEngine;
+
+public static class Utils {
+	// Writes each non-ASCII character as \uXXXX.
+	public static string EncodeNonAsciiCharacters(string value) {
+		if (value == null) {
+			return null;
+		}
+		StringBuilder sb = new StringBuilder();
+		foreach (char c in value) {
+			if (c > 127) {
+				sb.Append("\\u").Append(((int)c).ToString("x4"));
+			} else {
+				sb.Append(c);
+			}
+		}
+		return sb.ToString();
+	}
+
+	// Turns each \uXXXX back into its character.
+	public static string DecodeEncodedNonAsciiCharacters(string value) {
+		if (value == null) {
+			return null;
+		}
+		return Regex.Replace(value, @"\\u(?<Value>[a-fA-F0-9]{4})",
+			m => ((char)int.Parse(m.Groups["Value"].Value, NumberStyles.HexNumber)).ToString());
+	}
+
+	public static void OpenURL(string url) {
+		Application.OpenURL(url);
+	}
+
+	// An argument of the web page the game runs in; the game runs in no web page here, so there is none.
+	public static string GetWebArgument(string name) {
+		return string.Empty;
+	}
+}

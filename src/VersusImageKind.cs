@@ -1,0 +1,5 @@
+namespace Assets.__Scripts.GuiScripts.Gui.Popups {
+	public enum VersusImageKind {
+		Small,
+	}
+}

@@ -1,0 +1,4 @@
+public class VideoAdEvent
+{
+    public string data;
+}

@@ -1,0 +1,4 @@
+public enum WealthType {
+	LIVES,
+	RUBIES,
+}

@@ -1,0 +1,20 @@
+// Stand-in for GoogleMobileAds.Api.AdSize (Google Mobile Ads Unity plugin <= 6): a banner size; only the smart banner (full screen width) is used.
+namespace GoogleMobileAds.Api
+{
+	public class AdSize
+	{
+		public static readonly AdSize SmartBanner = new AdSize("SmartBanner");
+
+		private readonly string name;
+
+		private AdSize(string name)
+		{
+			this.name = name;
+		}
+
+		public override string ToString()
+		{
+			return name;
+		}
+	}
+}

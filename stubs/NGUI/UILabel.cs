@@ -1,0 +1,9 @@
+// Stand-in for NGUI's UILabel: a widget showing a text.
+public class UILabel : UIWidget {
+	string mText = "";
+
+	public string text {
+		get { return mText; }
+		set { mText = value ?? ""; }
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for UnityEngine.HeaderAttribute (Unity engine): an inspector heading above a field (no inspector here).
+using System;
+
+namespace UnityEngine
+{
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+	public class HeaderAttribute : Attribute
+	{
+		public readonly string header;
+
+		public HeaderAttribute(string header) => this.header = header;
+	}
+}
