@@ -1,3 +1,4 @@
+using Assets.__Scripts.GuiScripts.Popups;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -15,8 +16,25 @@ public class GuiBasePrefabs : MonoBehaviour {
 	public UIProgressBar smallProgressBar;
 	[System.NonSerialized]
 	public bool smallProgressBarShown;
+	[System.NonSerialized]
+	public Texture2D screenshot;
 
 	private GameObject blockedScreen;
+
+	// The GUI scene object from its plainest prefab. The prefabs wait as templates under an inactive holder, so that
+	// only their copies live; a house ad's copy is a VgInterstitialNGUI.
+	public static GuiBasePrefabs Create() {
+		GuiBasePrefabs gui = PlainPrefab.Create(typeof(GuiBasePrefabs), null) as GuiBasePrefabs;
+		GameObject templates = NGUITools.AddChild(gui.gameObject);
+		templates.SetActive(false);
+		foreach (GameObject prefab in new[] { gui.floatingTextPrefab.gameObject, gui.floatingTextRedPrefab.gameObject,
+				gui.smallProgressBarPrefab.gameObject, gui.houseAdsPrefabHorizontal, gui.houseAdsPrefabVertical }) {
+			prefab.transform.parent = templates.transform;
+		}
+		gui.houseAdsPrefabHorizontal.AddComponent<VgInterstitialNGUI>();
+		gui.houseAdsPrefabVertical.AddComponent<VgInterstitialNGUI>();
+		return gui;
+	}
 
 	private void Awake() {
 		GuiBase.GuiPrefabs = this;
@@ -50,7 +68,8 @@ public class GuiBasePrefabs : MonoBehaviour {
 		blockedScreen.name = "BanScreen";
 	}
 
-	// Sharing a screenshot belongs to the social issue; no screen capture here yet.
+	// The screen as it is now, kept for sharing.
 	public void TakeScreenshot() {
+		screenshot = ScreenCapture.CaptureScreenshotAsTexture();
 	}
 }

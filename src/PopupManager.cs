@@ -4,7 +4,7 @@ using UnityEngine;
 // What popups the game has, and the shop entry.
 public static class PopupManager {
 	public static bool PopupExists(Type popupType) {
-		return popupType != null && typeof(IngamePopup).IsAssignableFrom(popupType) && !popupType.IsAbstract;
+		return PrefabLibrary.prefabs.Contains(popupType);
 	}
 
 	// The popup made from its prefab, without showing it; with create false only one made before.
