@@ -20,7 +20,8 @@ public class GlobalSetup : MonoBehaviour
 
 		The.setup = new GameSetup();
 		The.gameKind = GameKind.Campaign;
-		The.progress = The.setup.CreateDefaultSave();
+		string save = Prefs.GetString(PrefsKind.progress);
+		The.progress = save != string.Empty ? The.setup.DeserializeProgress(save) : The.setup.CreateDefaultSave();
 		The.campaigns = new CampaignsCollection();
 		The.scenesLogic = new ScenesLogic();
 		Debug.Log("Game started: " + The.config.bundleID + ", partner " + The.partnerSetup.partner);

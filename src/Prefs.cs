@@ -10,6 +10,14 @@ public static class Prefs {
 		PlayerPrefs.SetInt(key.ToString(), value);
 	}
 
+	public static string GetString(PrefsKind key) {
+		return PlayerPrefs.GetString(key.ToString());
+	}
+
+	public static void SetString(PrefsKind key, string value) {
+		PlayerPrefs.SetString(key.ToString(), value);
+	}
+
 	public static void Save() {
 		PlayerPrefs.Save();
 	}

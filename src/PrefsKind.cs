@@ -1,8 +1,7 @@
 public enum PrefsKind {
 	ShowShortcuts,
 	rated,
-	rubies,
-	lives,
+	progress,
 	premiumAccount,
 	clientUid,
 	signedIn,

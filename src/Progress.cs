@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Boomlagoon.JSON;
 
-// The game's save: per level its best score, keys and completion, and the campaigns opened beside the first.
+// The game's save: per level its best score, keys and completion, the campaigns opened beside the first, and the wallet.
 public class Progress : ProgressAbstract
 {
 	public class LevelRecord
@@ -67,6 +67,8 @@ public class Progress : ProgressAbstract
 
 	public List<LevelRecord> levels = new List<LevelRecord>();
 	public List<Campaign> unlockedCampaigns = new List<Campaign>();
+	public int rubies;
+	public int lives = Wealth.MaxLives;
 
 	public Progress()
 	{
@@ -126,6 +128,8 @@ public class Progress : ProgressAbstract
 				}
 			}
 		}
+		result.rubies = (int)source.GetLong("rubies");
+		result.lives = (int)source.GetLong("lives");
 		return result;
 	}
 
@@ -144,6 +148,8 @@ public class Progress : ProgressAbstract
 			unlockedCampaignsArray.Add(value.ToString());
 		}
 		json.Add("unlockedCampaigns", unlockedCampaignsArray);
+		json.Add("rubies", rubies);
+		json.Add("lives", lives);
 		return json;
 	}
 }

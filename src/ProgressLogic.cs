@@ -41,6 +41,14 @@ public static class ProgressLogic
 			return;
 		}
 		progress.GetLevel(campaign, index, true).keys += keys;
+		Save();
+	}
+
+	// Keeps the progress in Prefs as Setup's save JSON; GlobalSetup reads it back.
+	public static void Save()
+	{
+		Prefs.SetString(PrefsKind.progress, progress.SerializeJson().ToString());
+		Prefs.Save();
 	}
 
 	// Keys the level still needs before its key requirement is met.

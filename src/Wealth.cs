@@ -1,9 +1,10 @@
-// The player's lives and rubies (kept in Prefs) and premium account.
+// The player's lives and rubies (kept in the progress) and premium account.
 public static class Wealth {
 	public const int MaxLives = 5;
 
 	public static int Get(WealthType type) {
-		return Prefs.GetInt(GetPrefsKind(type), type == WealthType.LIVES ? MaxLives : 0);
+		Progress progress = (Progress)The.progress;
+		return type == WealthType.RUBIES ? progress.rubies : progress.lives;
 	}
 
 	public static void Add(WealthType type, int amount, TransactionType transaction) {
@@ -32,16 +33,17 @@ public static class Wealth {
 
 	private static void Set(WealthType type, int value, TransactionType transaction) {
 		int old = Get(type);
-		Prefs.SetInt(GetPrefsKind(type), value);
-		Prefs.Save();
+		Progress progress = (Progress)The.progress;
+		if (type == WealthType.RUBIES) {
+			progress.rubies = value;
+		} else {
+			progress.lives = value;
+		}
+		ProgressLogic.Save();
 		if (type == WealthType.RUBIES) {
 			GuiBase.UpdateResourceListeners(ResourceType.Ruby, transaction + ": rubies " + value);
 		} else if (value > old) {
 			IntegrationCallbacks.LiveGained();
 		}
-	}
-
-	private static PrefsKind GetPrefsKind(WealthType type) {
-		return type == WealthType.RUBIES ? PrefsKind.rubies : PrefsKind.lives;
 	}
 }
