@@ -12,6 +12,7 @@ public abstract class LevelRequirementsButton : MonoBehaviour {
 	public virtual void Sync(LevelConfigAbstract newCurrentLevelConfig) {
 		currentLevelConfig = newCurrentLevelConfig;
 		levelRequirements = newCurrentLevelConfig.GetRequirements();
+		NGUITools.SetActive(gameObject, true);
 		if (UnlockButton != null) {
 			NGUITools.SetActive(UnlockButton.gameObject, false);
 		}

@@ -1,4 +1,5 @@
 using System;
+using Assets.__Scripts.GuiScripts.Popups;
 
 // Shows what a locked level needs (keys or stars); its requirement buttons unlock it.
 public class LevelUnlockPopup : IngamePopup {
@@ -9,6 +10,15 @@ public class LevelUnlockPopup : IngamePopup {
 		popup.onUnlock = onUnlock;
 		popup.onClose = onClose;
 		popup.StartAnimation();
+		foreach (LevelRequirementsButton button in popup.GetComponentsInChildren<LevelRequirementsButton>(true)) {
+			button.Sync(level);
+		}
+	}
+
+	// The prefab's requirement buttons.
+	protected override void ManualAwake() {
+		PlainPrefab.Create(typeof(LevelRequirementsButtonKeys), gameObject);
+		PlainPrefab.Create(typeof(LevelRequirementsButtonStars), gameObject);
 	}
 
 	// The level was unlocked: closes without the cancel action and goes on with the unlock action.

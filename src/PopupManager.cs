@@ -19,9 +19,9 @@ public static class PopupManager {
 	}
 
 	public static void OpenShop(ShopFocusType focus, Action onClose) {
-		Debug.LogWarning("Shop not found: " + focus);
-		if (onClose != null) {
-			onClose();
-		}
+		ShopPopup popup = PrefabLibrary.GetPreloadedPopup(typeof(ShopPopup)) as ShopPopup;
+		popup.focus = focus;
+		popup.onClose = onClose;
+		popup.StartAnimation();
 	}
 }

@@ -19,16 +19,22 @@ public class ScenesLogic
 		Debug.Log("Scene " + currentScene + ": level " + level.levelParameters.campaign + " " + level.levelParameters.index);
 	}
 
+	// The first open level still short of all its stars.
 	public void LoadIncompletedLevel()
 	{
-		CampaignLevelIndex index = ProgressLogic.GetMaxUnlockedLevelAndCampaign();
-		LevelConfigAbstract level = The.campaigns.GetLevelByIndex(index.campaign, index.levelIndex, false);
-		if (level == null)
+		foreach (Campaign campaign in The.campaignSetup.campaigns)
 		{
-			LoadWorldMapSceneOrMenu();
-			return;
+			LevelConfigAbstract level;
+			for (int index = ProgressLogic.GetFirstLevelIndex(campaign); (level = The.campaigns.GetLevelByIndex(campaign, index, false)) != null; index++)
+			{
+				if (ProgressLogic.GetLevelUnlockState(level) == UnlockState.Unlocked && ProgressLogic.GetStars(level, ProgressLogic.GetLevelScores(campaign, index)) < The.setup.maxStars)
+				{
+					LoadLevel(level);
+					return;
+				}
+			}
 		}
-		LoadLevel(level);
+		LoadWorldMapSceneOrMenu();
 	}
 
 	public void LoadWorldMapSceneOrMenu()
