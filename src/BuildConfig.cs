@@ -13,6 +13,7 @@ public class BuildConfig
 	public List<string> featureList = new List<string>();
 	public List<Flag> flags = new List<Flag>();
 	public AdmobMediationConfig admobMediation;
+	public Dictionary<VideoAdsPlace, VideoAdEvent> videoAds = new Dictionary<VideoAdsPlace, VideoAdEvent>();
 
 	public bool HasFlag(Flag flag)
 	{
@@ -44,6 +45,11 @@ public class BuildConfig
 			}
 		}
 		result.admobMediation = AdmobMediationConfig.DeserializeJson(source.GetObject("admobMediation"));
+		var videoAds = source.GetObject("videoAds");
+		foreach (VideoAdsPlace place in Enum.GetValues(typeof(VideoAdsPlace)))
+		{
+			result.videoAds[place] = VideoAdEvent.DeserializeJson(videoAds == null ? null : videoAds.GetObject(place.ToString()));
+		}
 		return result;
 	}
 }

@@ -23,6 +23,7 @@ public class GlobalSetup : MonoBehaviour
 		The.progress = The.setup.CreateDefaultSave();
 		The.campaigns = new CampaignsCollection();
 		The.scenesLogic = new ScenesLogic();
+		gameObject.AddComponent<UnityAdManager>();
 		Debug.Log("Game started: " + The.config.bundleID + ", partner " + The.partnerSetup.partner);
 	}
 

@@ -1,4 +1,5 @@
 public enum VideoAdsPlace {
 	WinLevelAuto,
 	LoseLevelAuto,
+	Banner,
 }

@@ -1,32 +1,43 @@
 using System;
 using System.Collections;
+using GoogleMobileAds.Api;
 using UnityEngine;
 
+// The full-screen (AdMob interstitial, The.config.adUnitId) and banner ads that the popups show.
 public static class ZenmerexHelper
 {
+    private static InterstitialAd fullScreenAd;
+    private static Action onFullScreenAdClosed;
+
     public static bool ShowAdsNow () {
-        return !Wealth.IsPremiumAccount ();
+        return !Wealth.IsPremiumAccount () && The.config.HasFlag (Flag.ShowInterstitialAds);
     }
 
-    // Loading and showing the ad itself comes with the ads (issue 9).
     public static void PreloadFullScreenAd () {
+        if (fullScreenAd == null) {
+            fullScreenAd = new InterstitialAd (The.config.adUnitId);
+            fullScreenAd.OnAdClosed += delegate {
+                if (onFullScreenAdClosed != null) {
+                    onFullScreenAdClosed ();
+                }
+            };
+        }
+        if (!fullScreenAd.IsLoaded ()) {
+            fullScreenAd.LoadAd (new AdRequest.Builder ().Build ());
+        }
     }
 
     public static void ShowBanner () {
+        UnityAdManager.Instance.ShowAd (VideoAdsPlace.Banner, delegate {});
     }
 
     public static void ShowFullscreenAd (float delay, Action onClose) {
-        if (UnityAdManager.Instance != null) {
-            UnityAdManager.Instance.StartCoroutine (CloseAfter (delay, onClose));
-        } else if (onClose != null) {
-            onClose ();
-        }
+        UnityAdManager.Instance.StartCoroutine (ShowAfter (delay, onClose));
     }
 
-    private static IEnumerator CloseAfter (float delay, Action onClose) {
+    private static IEnumerator ShowAfter (float delay, Action onClose) {
         yield return new WaitForSeconds (delay);
-        if (onClose != null) {
-            onClose ();
-        }
+        onFullScreenAdClosed = onClose;
+        fullScreenAd.Show ();
     }
 }

@@ -3,12 +3,16 @@ namespace GoogleMobileAds.Api
 {
 	public class BannerView
 	{
+		/// <summary>Host view: every banner made, in order.</summary>
+		public static readonly System.Collections.Generic.List<BannerView> made = new System.Collections.Generic.List<BannerView>();
+
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position)
 		{
 			this.adUnitId = adUnitId;
 			this.adSize = adSize;
 			this.position = position;
 			visible = true;
+			made.Add(this);
 		}
 
 		/// <summary>Host view: what the banner was made with.</summary>
@@ -30,6 +34,7 @@ namespace GoogleMobileAds.Api
 		public void Show()
 		{
 			visible = true;
+			made.Add(this);
 		}
 
 		public void Hide()
