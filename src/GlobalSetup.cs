@@ -25,6 +25,7 @@ public class GlobalSetup : MonoBehaviour
 		The.campaigns = new CampaignsCollection();
 		The.scenesLogic = new ScenesLogic();
 		GuiBasePrefabs.Create();
+		gameObject.AddComponent<UnityAdManager>();
 		Debug.Log("Game started: " + The.config.bundleID + ", partner " + The.partnerSetup.partner);
 	}
 
