@@ -37,6 +37,17 @@ public static class Auth {
 		return uid;
 	}
 
+	// Signs in with the Google account; callback runs after the attempt.
+	public static void LoginWithGoogle(Action callback) {
+		SignIn.Google(account => {
+			Prefs.SetInt(PrefsKind.signedIn, string.IsNullOrEmpty(account) ? 0 : 1);
+			Prefs.Save();
+			if (callback != null) {
+				callback();
+			}
+		});
+	}
+
 	private static bool IsSignedIn() {
 		return Prefs.GetInt(PrefsKind.signedIn, 0) != 0;
 	}

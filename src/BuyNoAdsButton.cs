@@ -1,10 +1,6 @@
-using UnityEngine;
-
 // Buys the removal of ads; knows the popup it sits in.
-public class BuyNoAdsButton : MonoBehaviour {
-	protected IngamePopup popup;
-
-	public void SetPopup(IngamePopup popup) {
-		this.popup = popup;
+public class BuyNoAdsButton : BuyVipButton {
+	protected override PurchaseKind GetPurchaseKind() {
+		return PurchaseKind.no_ads;
 	}
 }

@@ -5,6 +5,7 @@ public class FriendInfo {
 	public string uid;
 	public string firstName = string.Empty;
 	public string lastName = string.Empty;
+	public GenderKind gender;
 
 	public string GetName() {
 		return firstName;

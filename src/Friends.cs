@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
+using System.Linq;
 
-// The player's friends, as the game's server lists them (no server here yet: the list is empty).
+// The player's friends, as the game's server lists them; gifts and answers to requests go to them through the server.
 public static class Friends {
-	private static List<FriendInfo> friends = new List<FriendInfo>();
-	private static List<FriendInfo> friendsKeys = new List<FriendInfo>();
-
 	public static int GetFriendsCount() {
-		return friends.Count;
+		return GetFriends().Count;
 	}
 
 	public static bool FriendExists(string uid) {
@@ -16,34 +13,48 @@ public static class Friends {
 	}
 
 	public static FriendInfo GetFriendInfo(string uid) {
-		return friends.Find(friend => friend.uid == uid);
+		return GetFriends().Find(friend => friend.uid == uid);
 	}
 
 	// The friends who sent a key for the level to unlock.
 	public static List<FriendInfo> ListFriendsKeys() {
-		return new List<FriendInfo>(friendsKeys);
+		return The.progress.mailbox.GetItems().Where(item => item.type == GiftType.UNLOCK_ACCEPTED)
+			.Select(item => GetFriendInfo(item.senderUid)).Where(friend => friend != null).ToList();
 	}
 
-	// The player's profile has no gender until the social part knows it.
 	public static GenderKind GetMyGender() {
-		return GenderKind.None;
+		FriendInfo me = GameServer.GetProfile(Auth.GetClientUid()) as FriendInfo;
+		return me != null ? me.gender : GenderKind.None;
 	}
 
-	// Sends a life to each friend; without a server nothing can be sent.
+	// Sends a life to each friend.
 	public static void SendGifts(List<FriendInfo> friends, Action onSuccess, Action onFailure) {
-		Debug.LogWarning("No server: gifts to " + friends.Count + " friends not sent");
-		if (onFailure != null) {
-			onFailure();
+		Action done = Send(friends, GiftType.LIFE, null) ? onSuccess : onFailure;
+		if (done != null) {
+			done();
 		}
 	}
 
-	// Answers the friends' request (a life or a key) with a gift; without a server nothing can be sent.
+	// Answers the friends' request (a life or a key) with a gift.
 	public static void AcceptGiftRequest(List<FriendInfo> friends, long requestId) {
-		Debug.LogWarning("No server: gift request " + requestId + " not answered");
+		Send(friends, GiftType.ACCEPT, requestId.ToString());
 	}
 
-	// Answers the friends' item request; without a server nothing can be sent.
 	public static void AcceptItemRequest(List<FriendInfo> friends, long requestId) {
-		Debug.LogWarning("No server: item request " + requestId + " not answered");
+		Send(friends, GiftType.ITEM_RESPONSE, requestId.ToString());
+	}
+
+	private static bool Send(List<FriendInfo> friends, GiftType type, string data) {
+		bool sent = true;
+		foreach (FriendInfo friend in friends) {
+			sent &= GameServer.Send(friend.uid, new MailboxItem {
+				type = type, senderUid = Auth.GetClientUid(), sentTime = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), data = data
+			});
+		}
+		return sent;
+	}
+
+	private static List<FriendInfo> GetFriends() {
+		return GameServer.GetFriends(Auth.GetClientUid()).OfType<FriendInfo>().ToList();
 	}
 }

@@ -9,6 +9,12 @@ public class LoginButtons : MonoBehaviour {
 
 	protected IngamePopup focusPopup;
 
+	private void Start() {
+		if (googleLoginButton != null) {
+			EventDelegate.Set(googleLoginButton.onClick, () => Auth.LoginWithGoogle(callback));
+		}
+	}
+
 	// The popup whose focus these buttons set, when it leaves that to code.
 	public void SetAutoFocus(IngamePopup popup) {
 		focusPopup = popup.AutofocusSetFromCode() ? popup : null;

@@ -7,15 +7,16 @@ public class Mailbox
 
 	public int Count()
 	{
+		Receive();
 		return items.Count;
 	}
 
 	public IEnumerable<MailboxItem> GetItems()
 	{
+		Receive();
 		return new List<MailboxItem>(items);
 	}
 
-	// What brings mail in (the game's server) hands each item here.
 	public void Add(MailboxItem item)
 	{
 		if (item != null)
@@ -31,5 +32,14 @@ public class Mailbox
 			return;
 		}
 		items.RemoveAll(x => x == item || (item.id != 0 && x.id == item.id && x.type == item.type));
+	}
+
+	// New mail waits on the game's server until the mailbox is read.
+	private void Receive()
+	{
+		foreach (object item in GameServer.Receive(Auth.GetClientUid()))
+		{
+			Add(item as MailboxItem);
+		}
 	}
 }
