@@ -20,32 +20,8 @@ public class ItemCount
 		}
 
 		var result = new ItemCount();
-		result.itemKind = ItemKind.None;
-		try
-		{
-			var sourceString = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("itemKind"));
-			if(sourceString != string.Empty)
-			{
-				result.itemKind = (ItemKind)Enum.Parse(typeof(ItemKind), sourceString);
-			}
-		}
-		catch (Exception ex)
-		{
-			UnityEngine.Debug.LogError("Enum parse error " + ex);
-		}
-		result.color = ColorKind.None;
-		try
-		{
-			var sourceString = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("color"));
-			if(sourceString != string.Empty)
-			{
-				result.color = (ColorKind)Enum.Parse(typeof(ColorKind), sourceString);
-			}
-		}
-		catch (Exception ex)
-		{
-			UnityEngine.Debug.LogError("Enum parse error " + ex);
-		}
+		result.itemKind = Utils.ParseEnum(source.GetString("itemKind"), ItemKind.None);
+		result.color = Utils.ParseEnum(source.GetString("color"), ColorKind.None);
 		result.count = (int)source.GetLong("count");
 		return result;
 	}

@@ -21,6 +21,8 @@ public class LevelConfig : LevelConfigAbstract
 	public WinTarget winTarget = new WinTarget();
 	public LevelRequirements requirements;
 	public Race race = Race.None;
+	public List<Gate> gates = new List<Gate>();
+	public Test test;
 
 	public override WinCondition WinCondition
 	{
@@ -137,19 +139,18 @@ public class LevelConfig : LevelConfigAbstract
 
 		requirements = LevelRequirements.DeserializeJson(source.GetObject("requirements"));
 
-		race = Race.None;
-		try
+		race = Utils.ParseEnum(source.GetString("race"), Race.None);
+
+		gates = new List<Gate>();
+		var gatesArray = source.GetArray("gates");
+		if (gatesArray != null)
 		{
-			var sourceString = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("race"));
-			if(sourceString != string.Empty)
+			foreach (var arrayValue in gatesArray)
 			{
-				race = (Race)Enum.Parse(typeof(Race), sourceString);
+				gates.Add(Gate.DeserializeJson(arrayValue.Obj));
 			}
 		}
-		catch (Exception ex)
-		{
-			UnityEngine.Debug.LogError("Enum parse error " + ex);
-		}
+		test = Test.DeserializeJson(source.GetObject("test"));
 	}
 
 	public JsonObject SerializeJson()
@@ -240,6 +241,19 @@ public class LevelConfig : LevelConfigAbstract
 			json.Add("requirements", requirements.SerializeJson());
 		}
 		json.Add("race", Utils.EncodeNonAsciiCharacters(race.ToString()));
+		if (gates != null && gates.Count > 0)
+		{
+			var gatesArray = new JSONArray();
+			foreach (var value in gates)
+			{
+				gatesArray.Add(value.SerializeJson());
+			}
+			json.Add("gates", gatesArray);
+		}
+		if (test != null)
+		{
+			json.Add("test", test.SerializeJson());
+		}
 		return json;
 	}
 }

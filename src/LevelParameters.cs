@@ -20,33 +20,9 @@ public class LevelParameters
 		}
 
 		var result = new LevelParameters();
-		result.campaign = Campaign.None;
-		try
-		{
-			var sourceString = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("campaign"));
-			if(sourceString != string.Empty)
-			{
-				result.campaign = (Campaign)Enum.Parse(typeof(Campaign), sourceString);
-			}
-		}
-		catch (Exception ex)
-		{
-			UnityEngine.Debug.LogError("Enum parse error " + ex);
-		}
+		result.campaign = Utils.ParseEnum(source.GetString("campaign"), Campaign.None);
 		result.index = (int)source.GetLong("index");
-		result.levelType = LevelType.Normal;
-		try
-		{
-			var sourceString = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("levelType"));
-			if(sourceString != string.Empty)
-			{
-				result.levelType = (LevelType)Enum.Parse(typeof(LevelType), sourceString);
-			}
-		}
-		catch (Exception ex)
-		{
-			UnityEngine.Debug.LogError("Enum parse error " + ex);
-		}
+		result.levelType = Utils.ParseEnum(source.GetString("levelType"), LevelType.Normal);
 		return result;
 	}
 

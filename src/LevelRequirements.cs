@@ -22,19 +22,7 @@ public class LevelRequirements
 		}
 
 		var result = new LevelRequirements();
-		result.type = LevelRequirementType.None;
-		try
-		{
-			var sourceString = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("type"));
-			if(sourceString != string.Empty)
-			{
-				result.type = (LevelRequirementType)Enum.Parse(typeof(LevelRequirementType), sourceString);
-			}
-		}
-		catch (Exception ex)
-		{
-			UnityEngine.Debug.LogError("Enum parse error " + ex);
-		}
+		result.type = Utils.ParseEnum(source.GetString("type"), LevelRequirementType.None);
 		result.amount = (int)source.GetLong("amount");
 		var requirementsArray = source.GetArray("requirements");
 		if (requirementsArray != null)

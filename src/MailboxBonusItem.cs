@@ -16,20 +16,12 @@ public class MailboxBonusItem
 
 	public SpellKind GetSpellKind()
 	{
-		if (string.IsNullOrEmpty(spellKind))
-		{
-			return SpellKind.None;
-		}
-		return (SpellKind)Enum.Parse(typeof(SpellKind), spellKind);
+		return Utils.ParseEnum(spellKind, SpellKind.None);
 	}
 
 	public ArtifactKind GetArtifactKind()
 	{
-		if (string.IsNullOrEmpty(artifactKind))
-		{
-			return ArtifactKind.None;
-		}
-		return (ArtifactKind)Enum.Parse(typeof(ArtifactKind), artifactKind);
+		return Utils.ParseEnum(artifactKind, ArtifactKind.None);
 	}
 
 	public int GetHours()

@@ -21,19 +21,7 @@ public class Progress : ProgressAbstract
 			}
 
 			var result = new LevelRecord();
-			result.campaign = Campaign.None;
-			try
-			{
-				var sourceString = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("campaign"));
-				if(sourceString != string.Empty)
-				{
-					result.campaign = (Campaign)Enum.Parse(typeof(Campaign), sourceString);
-				}
-			}
-			catch (Exception ex)
-			{
-				UnityEngine.Debug.LogError("Enum parse error " + ex);
-			}
+			result.campaign = Utils.ParseEnum(source.GetString("campaign"), Campaign.None);
 			result.index = (int)source.GetLong("index");
 			result.scores = (int)source.GetLong("scores");
 			result.keys = (int)source.GetLong("keys");

@@ -1,5 +1,3 @@
-using System;
-using UnityEngine;
 using Boomlagoon.JSON;
 
 public class Reward
@@ -21,46 +19,10 @@ public class Reward
             return null;
         }
         Reward reward = new Reward();
-        reward.type = default(RewardType);
-        try
-        {
-            string text = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("type"));
-            if (text != string.Empty)
-            {
-                reward.type = (RewardType)Enum.Parse(typeof(RewardType), text);
-            }
-        }
-        catch (Exception exception)
-        {
-            Debug.LogError("Enum parse error " + exception);
-        }
+        reward.type = Utils.ParseEnum(source.GetString("type"), default(RewardType));
         reward.amount = (int)source.GetLong("amount");
-        reward.spellKind = SpellKind.None;
-        try
-        {
-            string text2 = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("spellKind"));
-            if (text2 != string.Empty)
-            {
-                reward.spellKind = (SpellKind)Enum.Parse(typeof(SpellKind), text2);
-            }
-        }
-        catch (Exception exception2)
-        {
-            Debug.LogError("Enum parse error " + exception2);
-        }
-        reward.artifactKind = ArtifactKind.None;
-        try
-        {
-            string text3 = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("artifactKind"));
-            if (text3 != string.Empty)
-            {
-                reward.artifactKind = (ArtifactKind)Enum.Parse(typeof(ArtifactKind), text3);
-            }
-        }
-        catch (Exception exception3)
-        {
-            Debug.LogError("Enum parse error " + exception3);
-        }
+        reward.spellKind = Utils.ParseEnum(source.GetString("spellKind"), SpellKind.None);
+        reward.artifactKind = Utils.ParseEnum(source.GetString("artifactKind"), ArtifactKind.None);
         reward.hours = (int)source.GetLong("hours");
         return reward;
     }

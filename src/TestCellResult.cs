@@ -1,3 +1,6 @@
 public enum TestCellResult {
 	None,
+	Empty,
+	Item,
+	Cell,
 }

@@ -15,31 +15,8 @@ public class TutorialStep
 		}
 
 		var result = new TutorialStep();
-		try
-		{
-			var sourceString = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("tutorialKind"));
-			if(sourceString != string.Empty)
-			{
-				result.tutorialKind = (TutorialKind)Enum.Parse(typeof(TutorialKind), sourceString);
-			}
-		}
-		catch (Exception ex)
-		{
-			UnityEngine.Debug.LogError("Enum parse error " + ex);
-		}
-		result.spellTutorial = SpellKind.None;
-		try
-		{
-			var sourceString = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("spellTutorial"));
-			if(sourceString != string.Empty)
-			{
-				result.spellTutorial = (SpellKind)Enum.Parse(typeof(SpellKind), sourceString);
-			}
-		}
-		catch (Exception ex)
-		{
-			UnityEngine.Debug.LogError("Enum parse error " + ex);
-		}
+		result.tutorialKind = Utils.ParseEnum(source.GetString("tutorialKind"), result.tutorialKind);
+		result.spellTutorial = Utils.ParseEnum(source.GetString("spellTutorial"), SpellKind.None);
 		return result;
 	}
 

@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -27,6 +28,19 @@ public static class Utils {
 		}
 		return Regex.Replace(value, @"\\u(?<Value>[a-fA-F0-9]{4})",
 			m => ((char)int.Parse(m.Groups["Value"].Value, NumberStyles.HexNumber)).ToString());
+	}
+
+	// The enum value a JSON field names; the default when the field is empty, an unknown name is logged.
+	public static T ParseEnum<T>(string text, T defaultValue) where T : struct {
+		try {
+			var sourceString = DecodeEncodedNonAsciiCharacters(text);
+			if (!string.IsNullOrEmpty(sourceString)) {
+				return (T)Enum.Parse(typeof(T), sourceString);
+			}
+		} catch (Exception ex) {
+			Debug.LogError("Enum parse error " + ex);
+		}
+		return defaultValue;
 	}
 
 	public static void OpenURL(string url) {

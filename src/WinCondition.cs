@@ -1,3 +1,6 @@
 public enum WinCondition {
 	None,
+	Jelly,
+	Harvest,
+	Candies,
 }
