@@ -16,7 +16,6 @@ public class GlobalSetup : MonoBehaviour
 		The.campaignSetup = CampaignSetup.DeserializeJson(buildConfig.GetArray("campaigns"));
 
 		The.partnerSetup = new PartnerSetup();
-		The.partnerSetup.SetPartner(The.partnerSetup.DetectPartnerKind());
 
 		The.setup = new GameSetup();
 		The.gameKind = GameKind.Campaign;
