@@ -1,6 +1,9 @@
 // The example does Unity's part only: it makes the first scene's object with the game's start (GlobalSetup),
-// runs frames and prints what the game shows.
+// runs frames and prints what the game shows. Given a level file and swaps (row,col:row,col), it loads the level,
+// passes each swap as the player's input, runs frames and prints the board, score and moves.
 using System;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 
 public static class Example
@@ -14,6 +17,40 @@ public static class Example
 
 		Console.WriteLine("Started: " + The.config.bundleID + " for partner " + The.partnerSetup.partner);
 		Console.WriteLine("Scene: " + The.scenesLogic.currentScene);
+		if (args.Length == 0)
+			return 0;
+
+		The.scenesLogic.LoadLevel(The.setup.DeserializeLevelConfig(File.ReadAllText(args[0]), new GameObject("Level")));
+		UnityHost.RunSeconds(4);
+		PrintBoard("Start");
+		foreach (var swap in args.Skip(1))
+		{
+			var ends = swap.Split(':').Select(end => end.Split(',').Select(int.Parse).ToArray()).ToArray();
+			var taken = The.gameLogic.Swap(GetCell(ends[0][0], ends[0][1]), GetCell(ends[1][0], ends[1][1]));
+			UnityHost.RunSeconds(4);
+			PrintBoard("Swap " + swap + (taken ? "" : " (refused)"));
+		}
 		return 0;
+	}
+
+	static Cell GetCell(int row, int column)
+	{
+		return The.gameLogic.cells.Find(cell => cell.row == row && cell.column == column);
+	}
+
+	// A letter a candy colour, '*' after it for a moving jelly; '.' an empty cell, blank where the board has no cell.
+	static void PrintBoard(string title)
+	{
+		Console.WriteLine(title + ": score " + The.gameLogic.score + ", moves " + The.gameLogic.moves);
+		for (var row = 0; row < The.level.rows.Count; row++)
+		{
+			var line = "";
+			for (var column = 0; column < The.level.numberOfColumns; column++)
+			{
+				var cell = GetCell(row, column);
+				line += cell == null ? "  " : (cell.candy == null ? "." : cell.candy.GetColor().ToString().Substring(0, 1)) + (cell.movingJelly != null ? "*" : " ");
+			}
+			Console.WriteLine("  " + line);
+		}
 	}
 }

@@ -2,4 +2,8 @@ using UnityEngine;
 
 public class BoosterButton : MonoBehaviour {
 	public SpellKind spellKind;
+
+	void OnClick() {
+		The.gameLogic.CastSpell(spellKind);
+	}
 }

@@ -15,8 +15,9 @@ public abstract class CandyObject : MonoBehaviour
     private const float speed = 7.5f;
 
     public Cell Cell;
+    internal int moving;
 
-    protected ColorKind color;
+    internal ColorKind color;
 
     public abstract ItemKind GetKind();
 
@@ -35,14 +36,28 @@ public abstract class CandyObject : MonoBehaviour
         return !GetKind().IsMultiCellCandy();
     }
 
+    // A shuffle may swap a bonus candy for a normal one.
     public virtual bool ReplaceOnShuffle()
     {
-        return false;
+        var kind = GetKind();
+        return kind == ItemKind.BonusTime || kind == ItemKind.BonusTurn || kind == ItemKind.BonusBooster;
     }
 
-    // The candy's animations (Animator triggers) have no stand-in; the board's looks come with issue 4.
+    // The candy's Animator: a "...Begin" trigger shrinks it, any other brings it back to full size.
     public void TriggerAnimation(string trigger)
     {
+        StartCoroutine(ScaleAnimation(trigger.EndsWith("Begin") ? 0.6f : 1f));
+    }
+
+    IEnumerator ScaleAnimation(float to)
+    {
+        var from = transform.localScale.x;
+        for (float passed = 0; passed < 0.2f; passed += Time.deltaTime)
+        {
+            transform.localScale = Vector3.one*Mathf.Lerp(from, to, passed/0.2f);
+            yield return null;
+        }
+        transform.localScale = Vector3.one*to;
     }
 
     public void KillSilent(bool a, bool b)
@@ -74,6 +89,7 @@ public abstract class CandyObject : MonoBehaviour
     // Moves from 'from' to 'to' in 'time' seconds; with turns > 0 it circles round 'to' on the way in.
     IEnumerator FlyAnimation(float time, Vector3 from, Vector3 to, float turns, float delay, Action onDone)
     {
+        moving++;
         if (delay > 0)
         {
             yield return new WaitForSeconds(delay);
@@ -98,6 +114,7 @@ public abstract class CandyObject : MonoBehaviour
             passed += Time.deltaTime;
         }
         transform.localPosition = to;
+        moving--;
         if (onDone != null)
         {
             onDone();

@@ -1,3 +1,4 @@
+using Assets.__Scripts.GuiScripts.Popups;
 using UnityEngine;
 
 public class Cell
@@ -28,14 +29,8 @@ public class Cell
 
     public CandyObject GetNeighbour(int dx, int dy)
     {
-        foreach (var cell in The.gameLogic.cells)
-        {
-            if (cell.column == column + dx && cell.row == row + dy)
-            {
-                return cell.candy;
-            }
-        }
-        return null;
+        var cell = The.gameLogic.GetCell(column + dx, row + dy);
+        return cell != null ? cell.candy : null;
     }
 
     public bool IsAvailable()
@@ -55,8 +50,12 @@ public class Cell
         tutorialVisible = visible;
     }
 
-    // A new normal candy comes from the board's candy making (issue 4).
-    public void AddNormalCandy()
+    // A new normal candy of that colour (by default one that lines up nothing) on this cell.
+    public void AddNormalCandy(ColorKind color = ColorKind.None)
     {
+        candy = (CandyObject) PlainPrefab.Create(typeof(NormalCandy), The.gameLogic.gameObject);
+        candy.Cell = this;
+        candy.color = color != ColorKind.None ? color : The.gameLogic.RandomColor(this);
+        candy.transform.localPosition = localPosition;
     }
 }

@@ -21,6 +21,7 @@ public class LevelConfig : LevelConfigAbstract
 	public WinTarget winTarget = new WinTarget();
 	public LevelRequirements requirements;
 	public Race race = Race.None;
+	public string shuffleStrategy;
 
 	public override WinCondition WinCondition
 	{
@@ -137,6 +138,8 @@ public class LevelConfig : LevelConfigAbstract
 
 		requirements = LevelRequirements.DeserializeJson(source.GetObject("requirements"));
 
+		shuffleStrategy = source.GetString("shuffleStrategy");
+
 		race = Race.None;
 		try
 		{
@@ -240,6 +243,10 @@ public class LevelConfig : LevelConfigAbstract
 			json.Add("requirements", requirements.SerializeJson());
 		}
 		json.Add("race", Utils.EncodeNonAsciiCharacters(race.ToString()));
+		if (!string.IsNullOrEmpty(shuffleStrategy))
+		{
+			json.Add("shuffleStrategy", shuffleStrategy);
+		}
 		return json;
 	}
 }

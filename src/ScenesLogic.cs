@@ -1,4 +1,7 @@
+using System;
+using Assets.__Scripts.GuiScripts.Popups;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 // The scene changes (The.scenesLogic). Scenes are not written: a level's game scene is made in code, the world map is a name.
 public class ScenesLogic
@@ -15,6 +18,15 @@ public class ScenesLogic
 		The.levelAbstract = level;
 		currentScene = GameScene;
 		gameScene = new GameObject(GameScene);
+		foreach (var type in new[] {typeof(SoundFxManager), typeof(SoundCandyManager), typeof(GamePrefabs),
+			The.level.shuffleStrategy == "Spiral" ? typeof(SpiralShuffleStrategy) : typeof(DefaultShuffleStrategy)})
+		{
+			PlainPrefab.Create(type, gameScene);
+		}
+		foreach (SpellKind spell in Enum.GetValues(typeof(SpellKind)))
+		{
+			((BoosterButton) PlainPrefab.Create(typeof(BoosterButton), gameScene)).spellKind = spell;
+		}
 		gameScene.AddComponent<GameLogic>();
 		Debug.Log("Scene " + currentScene + ": level " + level.levelParameters.campaign + " " + level.levelParameters.index);
 	}

@@ -1,3 +1,4 @@
 public enum ShuffleReason {
 	Booster,
+	NoMoves,
 }

@@ -69,7 +69,14 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object =>
 			(T)Clone(original, parent, instantiateInWorldSpace, null, null);
 
-		public static Object[] FindObjectsOfType(Type type) => LiveObjects(type).ToArray();
+		// As in Unity, the array is of the asked type, so callers may cast it (T[]).
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			var found = LiveObjects(type).ToArray();
+			var typed = (Object[])Array.CreateInstance(type, found.Length);
+			found.CopyTo(typed, 0);
+			return typed;
+		}
 
 		public static Object FindObjectOfType(Type type) => LiveObjects(type).FirstOrDefault();
 

@@ -1,0 +1,54 @@
+using System.Linq;
+using UnityEngine;
+
+// Boots the game as the example does and plays levels written as rows of words: a word a cell, its first letter the candy's
+// colour (G R Y V O B, '?' any), '*' after it a moving jelly (lives after that), '.' no cell.
+public static class Game
+{
+	public static void Boot()
+	{
+		UnityHost.Reset();
+		new GameObject("GlobalSetup").AddComponent<GlobalSetup>();
+	}
+
+	public static GameLogic LoadLevel(string json)
+	{
+		Boot();
+		The.scenesLogic.LoadLevel(The.setup.DeserializeLevelConfig(json, new GameObject("Level")));
+		UnityHost.Frame();
+		return The.gameLogic;
+	}
+
+	public static string Level(string keys, params string[] rows)
+	{
+		return "{" + keys + "\"rows\":[" + string.Join(",", rows.Select(row => "{\"cells\":[" + string.Join(",", row.Split(' ').Select(CellJson)) + "]}")) + "]}";
+	}
+
+	static string CellJson(string word)
+	{
+		if (word == ".")
+			return "{}";
+		var color = "GRYVOB".IndexOf(word[0]) + 1;
+		return "{\"isAvalable\":true,\"startColor\":\"" + (color > 0 ? ((ColorKind) color).ToString() : "") + "\""
+			+ (word.Contains('*') ? ",\"cellKind\":\"MovingJelly\",\"lives\":" + (word.Length > 2 ? word.Substring(2) : "0") : "") + "}";
+	}
+
+	public static bool Swap(int row1, int column1, int row2, int column2)
+	{
+		var taken = The.gameLogic.Swap(The.gameLogic.GetCell(column1, row1), The.gameLogic.GetCell(column2, row2));
+		UnityHost.RunSeconds(3);
+		return taken;
+	}
+
+	public static string Board()
+	{
+		var logic = The.gameLogic;
+		return string.Join("/", Enumerable.Range(0, logic.maxVisibleRow + 1).Select(row => string.Join(" ", Enumerable.Range(0, The.level.numberOfColumns)
+			.Select(column => logic.GetCell(column, row)).Select(cell => cell == null ? "." : cell.candy.GetColor().ToString().Substring(0, 1)))));
+	}
+
+	public static string[] Sounds()
+	{
+		return GameObject.Find("SoundUtils").GetComponent<AudioSource>().played.Select(played => played.clip.name).ToArray();
+	}
+}
