@@ -1,10 +1,11 @@
 // The example does Unity's part only: it makes the first scene's object with the game's start (GlobalSetup),
 // runs frames and prints what the game shows. Given a level file and swaps (row,col:row,col), it loads the level,
-// passes each swap as the player's input, runs frames and prints the board, score and moves.
+// passes each swap as the player's input, runs frames and prints the board, score and moves (and the water and the tutorial).
 using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 public static class Example
 {
@@ -38,17 +39,23 @@ public static class Example
 		return The.gameLogic.cells.Find(cell => cell.row == row && cell.column == column);
 	}
 
-	// A letter a candy colour, '*' after it for a moving jelly; '.' an empty cell, blank where the board has no cell.
+	// A letter a candy colour (lower case on a flooded cell), '*' after it for a moving jelly; '.' an empty cell, blank where
+	// the board has no cell. While the tutorial shows a step: its text and the cells it lets move.
 	static void PrintBoard(string title)
 	{
-		Console.WriteLine(title + ": score " + The.gameLogic.score + ", moves " + The.gameLogic.moves);
+		var logic = The.gameLogic;
+		Console.WriteLine(title + ": score " + logic.score + ", moves " + logic.moves + (logic.water != null ? ", flooded cells " + logic.floodedCells : ""));
+		var screen = Object.FindObjectOfType<TutorialScreen>();
+		if (screen != null)
+			Console.WriteLine("  Tutorial: " + screen.text.text + "; movable: " + string.Join(" ", logic.cells.Where(logic.tutorial.CanMoveCell).Select(cell => cell.row + "," + cell.column)));
 		for (var row = 0; row < The.level.rows.Count; row++)
 		{
 			var line = "";
 			for (var column = 0; column < The.level.numberOfColumns; column++)
 			{
 				var cell = GetCell(row, column);
-				line += cell == null ? "  " : (cell.candy == null ? "." : cell.candy.GetColor().ToString().Substring(0, 1)) + (cell.movingJelly != null ? "*" : " ");
+				var letter = cell == null ? " " : cell.candy == null ? "." : cell.candy.GetColor().ToString().Substring(0, 1);
+				line += (logic.water != null && logic.water.IsFlooded(column, row) ? letter.ToLower() : letter) + (cell != null && cell.movingJelly != null ? "*" : " ");
 			}
 			Console.WriteLine("  " + line);
 		}

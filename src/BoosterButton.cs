@@ -2,8 +2,11 @@ using UnityEngine;
 
 public class BoosterButton : MonoBehaviour {
 	public SpellKind spellKind;
+	public bool highlighted;
 
 	void OnClick() {
-		The.gameLogic.CastSpell(spellKind);
+		if (enabled) {
+			The.gameLogic.CastSpell(spellKind);
+		}
 	}
 }

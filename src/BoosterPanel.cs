@@ -26,10 +26,15 @@ public static class BoosterPanel {
 		}
 	}
 
-	// The buttons' highlight is their art, which comes with the booster panel (issue 5).
 	public static void SetHighlight(SpellKind spellKind) {
+		foreach (var button in GetButtons()) {
+			button.highlighted |= button.spellKind == spellKind;
+		}
 	}
 
 	public static void ClearHighlightForAllButtons() {
+		foreach (var button in GetButtons()) {
+			button.highlighted = false;
+		}
 	}
 }

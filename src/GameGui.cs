@@ -7,10 +7,17 @@ public class GameGui : MonoBehaviour {
 		instance = this;
 	}
 
-	// The in-game GUI (its buttons) comes with the game scene's GUI (issue 5).
 	public void DisableGameUI() {
+		SetButtons(false);
 	}
 
 	public void EnableGameUI() {
+		SetButtons(true);
+	}
+
+	void SetButtons(bool enabled) {
+		foreach (var button in GetComponentsInChildren<UIButton>(true)) {
+			button.isEnabled = enabled;
+		}
 	}
 }

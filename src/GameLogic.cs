@@ -36,6 +36,9 @@ public class GameLogic : GameLogicAbstract
     public WaterFlowRule waterFlowRule;
 
     public int moves;
+    public int floodedCells;
+    public Tutorial tutorial;
+    public WaterFlowShader water;
     internal bool forceBestHint;
 
     private System.Random random = new System.Random();
@@ -74,8 +77,31 @@ public class GameLogic : GameLogicAbstract
         visibleCells = cells;
         maxVisibleRow = level.rows.Count - 1;
         shuffleStrategy = GetComponentInChildren<ShuffleStrategy>();
+        waterFlowRule = level.waterFlowRule;
+        var sources = cells.Where(cell => cell.cellConfig.startItem == ItemKind.WaterSource).ToList();
+        if (level.gates.Count + sources.Count > 0)
+        {
+            water = GetComponentInChildren<WaterFlowShader>();
+            water.ManualStart(level.numberOfColumns, level.rows.Count, 1, 1, 1, 1, IsWaterAvailable);
+            foreach (var gate in level.gates)
+            {
+                int x, y;
+                gate.GetShiftedCoords(level.numberOfColumns, level.rows.Count, 1, 1, out x, out y);
+                water.Add(x, y, gate.side);
+            }
+            foreach (var cell in sources)
+                water.Add(cell.column, cell.row, GateSide.Center);
+        }
+        tutorial = gameObject.AddComponent<Tutorial>();
         busy = false;
-        CheckPossibleMoves(false);
+        if (!tutorial.CreateTutorial())
+            CheckPossibleMoves(false);
+    }
+
+    void Update()
+    {
+        if (water != null)
+            water.ManualUpdate();
     }
 
     public Cell GetCell(int column, int row)
@@ -109,8 +135,10 @@ public class GameLogic : GameLogicAbstract
         moves++;
         yield return Settle();
         MovingJelly.CheckMovingJelly();
+        tutorial.CheckNextOnCandyMove();
         busy = false;
-        CheckPossibleMoves(false);
+        if (!tutorial.IsActive())
+            CheckPossibleMoves(false);
     }
 
     // The shuffle booster's cast.
@@ -119,6 +147,7 @@ public class GameLogic : GameLogicAbstract
         if (!IsReady() || gameEnded || spellKind != SpellKind.Shuffle)
             return false;
         StartCoroutine(Shuffle(ShuffleReason.Booster));
+        tutorial.CheckNextOnBoosterCast(spellKind);
         return true;
     }
 
@@ -290,7 +319,9 @@ public class GameLogic : GameLogicAbstract
     {
         this.forceBestHint = forceBestHint;
         UpdateHint();
-        if (hint.Count == 0)
+        if (hint.Count > 0)
+            tutorial.CheckFinger(hint);
+        else if (!busy)
             StartCoroutine(Shuffle(ShuffleReason.NoMoves));
     }
 
@@ -326,13 +357,29 @@ public class GameLogic : GameLogicAbstract
             UIUtils.AnimateGhost(boosterButton.gameObject);
     }
 
-    public bool IsAllowedWaterFlow(int x, int y, GravityDirection direction)
+    // Water has room on the board's cells and on its gates' cells in the margin.
+    bool IsWaterAvailable(int x, int y)
     {
-        return false;
+        return GetCell(x, y) != null
+               || The.level.gates.Exists(gate => gate.FitCoords(The.level.numberOfColumns, The.level.rows.Count, x, y));
     }
 
+    // Whether water moves in direction in and into the cell at x, y: it has room there (a cell without room never holds
+    // water, so none flows out of one) and crosses no wall (a cell's wall stands on its right, its horizontal wall below it).
+    public bool IsAllowedWaterFlow(int x, int y, GravityDirection direction)
+    {
+        var dx = direction == GravityDirection.Right ? 1 : direction == GravityDirection.Left ? -1 : 0;
+        var dy = direction == GravityDirection.Down ? 1 : direction == GravityDirection.Up ? -1 : 0;
+        var wallCell = GetCell(Math.Min(x, x - dx), Math.Min(y, y - dy));
+        return IsWaterAvailable(x, y)
+               && (wallCell == null || !(dy == 0 ? wallCell.cellConfig.wall : wallCell.cellConfig.wallHorizontal));
+    }
+
+    // The water target counts the board's flooded cells.
     public void OnWaterFlood(int x, int y)
     {
+        if (GetCell(x, y) != null)
+            floodedCells++;
     }
 
     public override void Lose(LostCondition condition, Action onLost)

@@ -22,6 +22,8 @@ public class LevelConfig : LevelConfigAbstract
 	public LevelRequirements requirements;
 	public Race race = Race.None;
 	public string shuffleStrategy;
+	public List<Gate> gates = new List<Gate>();
+	public WaterFlowRule waterFlowRule;
 
 	public override WinCondition WinCondition
 	{
@@ -139,6 +141,16 @@ public class LevelConfig : LevelConfigAbstract
 		requirements = LevelRequirements.DeserializeJson(source.GetObject("requirements"));
 
 		shuffleStrategy = source.GetString("shuffleStrategy");
+		gates = new List<Gate>();
+		var gatesArray = source.GetArray("gates");
+		if (gatesArray != null)
+		{
+			foreach (var arrayValue in gatesArray)
+			{
+				gates.Add(Gate.DeserializeJson(arrayValue.Obj));
+			}
+		}
+		Enum.TryParse(source.GetString("waterFlowRule"), out waterFlowRule);
 
 		race = Race.None;
 		try
@@ -247,6 +259,13 @@ public class LevelConfig : LevelConfigAbstract
 		{
 			json.Add("shuffleStrategy", shuffleStrategy);
 		}
+		var gatesJson = new JSONArray();
+		foreach (var gate in gates)
+		{
+			gatesJson.Add(gate.SerializeJson());
+		}
+		json.Add("gates", gatesJson);
+		json.Add("waterFlowRule", waterFlowRule.ToString());
 		return json;
 	}
 }

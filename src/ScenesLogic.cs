@@ -18,7 +18,7 @@ public class ScenesLogic
 		The.levelAbstract = level;
 		currentScene = GameScene;
 		gameScene = new GameObject(GameScene);
-		foreach (var type in new[] {typeof(SoundFxManager), typeof(SoundCandyManager), typeof(GamePrefabs),
+		foreach (var type in new[] {typeof(SoundFxManager), typeof(SoundCandyManager), typeof(GamePrefabs), typeof(GameGui),
 			The.level.shuffleStrategy == "Spiral" ? typeof(SpiralShuffleStrategy) : typeof(DefaultShuffleStrategy)})
 		{
 			PlainPrefab.Create(type, gameScene);
@@ -27,6 +27,7 @@ public class ScenesLogic
 		{
 			((BoosterButton) PlainPrefab.Create(typeof(BoosterButton), gameScene)).spellKind = spell;
 		}
+		((WaterFlowShader) PlainPrefab.Create(typeof(WaterFlowShader), gameScene)).planePrefab.AddComponent<MeshRenderer>();
 		gameScene.AddComponent<GameLogic>();
 		Debug.Log("Scene " + currentScene + ": level " + level.levelParameters.campaign + " " + level.levelParameters.index);
 	}

@@ -3,6 +3,8 @@ using UnityEngine;
 public class TutorialScreen : IngamePopup {
 	static TutorialScreen current;
 
+	public UILabel text;
+
 	public static bool ShowPopup(TutorialKind kind, Vector3 position) {
 		CloseTutorialPopup();
 		if (!PopupManager.PopupExists(typeof(TutorialScreen))) {
@@ -13,6 +15,10 @@ public class TutorialScreen : IngamePopup {
 		current.transform.position = position;
 		current.StartAnimation();
 		return true;
+	}
+
+	protected override void ManualStart() {
+		text.text = Localization.Get(The.gameLogic.tutorial.currentStep.text);
 	}
 
 	public static void CloseTutorialPopup() {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Boomlagoon.JSON;
 
 [Serializable]
@@ -6,6 +7,8 @@ public class TutorialStep
 {
 	public TutorialKind tutorialKind;
 	public SpellKind spellTutorial = SpellKind.None;
+	public string text;
+	public List<Coords> cells = new List<Coords>();
 
 	public static TutorialStep DeserializeJson(JsonObject source)
 	{
@@ -40,6 +43,15 @@ public class TutorialStep
 		{
 			UnityEngine.Debug.LogError("Enum parse error " + ex);
 		}
+		result.text = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("text"));
+		var cellsArray = source.GetArray("cells");
+		if (cellsArray != null)
+		{
+			foreach (var arrayValue in cellsArray)
+			{
+				result.cells.Add(Coords.DeserializeJson(arrayValue.Obj));
+			}
+		}
 		return result;
 	}
 
@@ -48,17 +60,24 @@ public class TutorialStep
 		var json = new JsonObject();
 		json.Add("tutorialKind", Utils.EncodeNonAsciiCharacters(tutorialKind.ToString()));
 		json.Add("spellTutorial", Utils.EncodeNonAsciiCharacters(spellTutorial.ToString()));
+		json.Add("text", Utils.EncodeNonAsciiCharacters(text));
+		var cellsArray = new JSONArray();
+		foreach (var value in cells)
+		{
+			cellsArray.Add(value.SerializeJson());
+		}
+		json.Add("cells", cellsArray);
 		return json;
 	}
 
-	// Which cells a step opens comes with the tutorial (issue 5).
+	// The step's cells (x the column, y the row) are the ones it shows and lets move.
 	public bool CanMoveCell(int row, int column)
 	{
-		return false;
+		return cells.Exists(cell => cell.x == column && cell.y == row);
 	}
 
 	public bool IsCellVisible(int row, int column)
 	{
-		return false;
+		return CanMoveCell(row, column);
 	}
 }

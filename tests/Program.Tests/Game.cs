@@ -2,7 +2,8 @@ using System.Linq;
 using UnityEngine;
 
 // Boots the game as the example does and plays levels written as rows of words: a word a cell, its first letter the candy's
-// colour (G R Y V O B, '?' any), '*' after it a moving jelly (lives after that), '.' no cell.
+// colour (G R Y V O B, '?' any), then '*' a moving jelly (lives after that), '~' a water source, '|' a wall on its right,
+// '_' a wall below it; '.' no cell.
 public static class Game
 {
 	public static void Boot()
@@ -29,8 +30,11 @@ public static class Game
 		if (word == ".")
 			return "{}";
 		var color = "GRYVOB".IndexOf(word[0]) + 1;
+		var lives = new string(word.Where(char.IsDigit).ToArray());
 		return "{\"isAvalable\":true,\"startColor\":\"" + (color > 0 ? ((ColorKind) color).ToString() : "") + "\""
-			+ (word.Contains('*') ? ",\"cellKind\":\"MovingJelly\",\"lives\":" + (word.Length > 2 ? word.Substring(2) : "0") : "") + "}";
+			+ (word.Contains('*') ? ",\"cellKind\":\"MovingJelly\",\"lives\":" + (lives == "" ? "0" : lives) : "")
+			+ (word.Contains('~') ? ",\"startItem\":\"WaterSource\"" : "") + (word.Contains('|') ? ",\"wall\":true" : "")
+			+ (word.Contains('_') ? ",\"wallHorizontal\":true" : "") + "}";
 	}
 
 	public static bool Swap(int row1, int column1, int row2, int column2)
