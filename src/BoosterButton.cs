@@ -2,4 +2,11 @@ using UnityEngine;
 
 public class BoosterButton : MonoBehaviour {
 	public SpellKind spellKind;
+	public bool highlighted;
+
+	void OnClick() {
+		if (enabled) {
+			The.gameLogic.CastSpell(spellKind);
+		}
+	}
 }

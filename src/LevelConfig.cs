@@ -23,6 +23,8 @@ public class LevelConfig : LevelConfigAbstract
 	public Race race = Race.None;
 	public List<Gate> gates = new List<Gate>();
 	public Test test;
+	public string shuffleStrategy;
+	public WaterFlowRule waterFlowRule;
 
 	public override WinCondition WinCondition
 	{
@@ -151,6 +153,8 @@ public class LevelConfig : LevelConfigAbstract
 			}
 		}
 		test = Test.DeserializeJson(source.GetObject("test"));
+		shuffleStrategy = source.GetString("shuffleStrategy");
+		waterFlowRule = Utils.ParseEnum(source.GetString("waterFlowRule"), WaterFlowRule.Straight);
 	}
 
 	public JsonObject SerializeJson()
@@ -253,6 +257,14 @@ public class LevelConfig : LevelConfigAbstract
 		if (test != null)
 		{
 			json.Add("test", test.SerializeJson());
+		}
+		if (!string.IsNullOrEmpty(shuffleStrategy))
+		{
+			json.Add("shuffleStrategy", shuffleStrategy);
+		}
+		if (waterFlowRule != WaterFlowRule.Straight)
+		{
+			json.Add("waterFlowRule", waterFlowRule.ToString());
 		}
 		return json;
 	}
