@@ -7,11 +7,9 @@ public class DifficultySelectorPopup : IngamePopup {
 	private LevelConfigAbstract level;
 
 	public static void ShowPopup(LevelConfigAbstract level, Action onClose) {
-		DifficultySelectorPopup popup = PrefabLibrary.GetPreloadedPopup(typeof(DifficultySelectorPopup)) as DifficultySelectorPopup;
+		DifficultySelectorPopup popup = Open<DifficultySelectorPopup>(onClose);
 		popup.level = level;
-		popup.onClose = onClose;
 		EventDelegate.Set(popup.PlayButton.onClick, popup.Play);
-		popup.StartAnimation();
 	}
 
 	private void Play() {

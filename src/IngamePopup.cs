@@ -10,6 +10,14 @@ public class IngamePopup : MonoBehaviour {
 	private bool manualAwakeDone;
 	private bool shown;
 
+	// The popup of that type from its prefab, shown; onClose runs when it closes.
+	internal static T Open<T>(Action onClose = null) where T : IngamePopup {
+		T popup = PrefabLibrary.GetPreloadedPopup(typeof(T)) as T;
+		popup.onClose = onClose;
+		popup.StartAnimation();
+		return popup;
+	}
+
 	public void StartAnimation() {
 		shown = true;
 		gameObject.SetActive(true);

@@ -6,10 +6,8 @@ public class LevelUnlockPopup : IngamePopup {
 	private Action onUnlock;
 
 	public static void ShowPopup(LevelConfigAbstract level, Action onUnlock, Action onClose) {
-		LevelUnlockPopup popup = PrefabLibrary.GetPreloadedPopup(typeof(LevelUnlockPopup)) as LevelUnlockPopup;
+		LevelUnlockPopup popup = Open<LevelUnlockPopup>(onClose);
 		popup.onUnlock = onUnlock;
-		popup.onClose = onClose;
-		popup.StartAnimation();
 		foreach (LevelRequirementsButton button in popup.GetComponentsInChildren<LevelRequirementsButton>(true)) {
 			button.Sync(level);
 		}

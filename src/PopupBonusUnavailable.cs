@@ -2,7 +2,6 @@ using System;
 
 public class PopupBonusUnavailable : IngamePopup {
 	public static void ShowPopup(Action onStart, LevelConfigAbstract level) {
-		PopupBonusUnavailable popup = PrefabLibrary.GetPreloadedPopup(typeof(PopupBonusUnavailable)) as PopupBonusUnavailable;
-		popup.StartAnimation();
+		Open<PopupBonusUnavailable>();
 	}
 }

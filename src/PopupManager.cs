@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 
 // What popups the game has, and the shop entry.
 public static class PopupManager {
@@ -19,9 +18,6 @@ public static class PopupManager {
 	}
 
 	public static void OpenShop(ShopFocusType focus, Action onClose) {
-		ShopPopup popup = PrefabLibrary.GetPreloadedPopup(typeof(ShopPopup)) as ShopPopup;
-		popup.focus = focus;
-		popup.onClose = onClose;
-		popup.StartAnimation();
+		IngamePopup.Open<ShopPopup>(onClose).focus = focus;
 	}
 }

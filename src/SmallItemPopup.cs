@@ -5,9 +5,8 @@ public class SmallItemPopup : IngamePopup {
 	public UILabel messageLabel;
 
 	public static void ShowPopup(Icons icon, string message) {
-		SmallItemPopup popup = PrefabLibrary.GetPreloadedPopup(typeof(SmallItemPopup)) as SmallItemPopup;
+		SmallItemPopup popup = Open<SmallItemPopup>();
 		popup.iconSprite.spriteName = icon.ToString();
 		popup.messageLabel.text = message;
-		popup.StartAnimation();
 	}
 }

@@ -18,10 +18,8 @@ public class SpellPopup : IngamePopup {
 
 	// a, b, c, d, e: options whose meaning no caller shows yet (the one caller passes false, false, false, false, -1).
 	public static void ShowPopup(SpellKind spellKind, Action onClose, bool a, bool b, bool castDialogAfterBuy, bool c, bool d, int e) {
-		SpellPopup popup = PrefabLibrary.GetPreloadedPopup(typeof(SpellPopup)) as SpellPopup;
+		SpellPopup popup = Open<SpellPopup>(onClose);
 		popup.SetSpellKind(spellKind);
 		popup.castDialogAfterBuy = castDialogAfterBuy;
-		popup.onClose = onClose;
-		popup.StartAnimation();
 	}
 }

@@ -11,9 +11,8 @@ public class TutorialScreen : IngamePopup {
 			return false;
 		}
 
-		current = PrefabLibrary.GetPreloadedPopup(typeof(TutorialScreen), 0) as TutorialScreen;
+		current = Open<TutorialScreen>();
 		current.transform.position = position;
-		current.StartAnimation();
 		return true;
 	}
 
