@@ -12,14 +12,12 @@ public static class PrefabLibrary {
 
 	private static Dictionary<string, IngamePopup> popups = new Dictionary<string, IngamePopup>();
 
-	private static GameObject uiRoot;
-
 	public static IngamePopup GetPreloadedPopup(Type popupType, int index = 0) {
 		IngamePopup popup = FindPopup(popupType, index);
 		if (popup != null) {
 			return popup;
 		}
-		popup = PlainPrefab.Create(popupType, GetUIRoot()) as IngamePopup;
+		popup = PlainPrefab.Create(popupType, GuiBase.GetPopupParent()) as IngamePopup;
 		Furnish(popup);
 		popup.gameObject.SetActive(false);
 		popups[Key(popupType, index)] = popup;
@@ -59,16 +57,5 @@ public static class PrefabLibrary {
 
 	private static string Key(Type popupType, int index) {
 		return popupType.FullName + "#" + index;
-	}
-
-	private static GameObject GetUIRoot() {
-		GameObject parent = GuiBase.GetPopupParent();
-		if (parent != null) {
-			return parent;
-		}
-		if (uiRoot == null) {
-			uiRoot = new GameObject("UIRoot", typeof(UIRoot));
-		}
-		return uiRoot;
 	}
 }
