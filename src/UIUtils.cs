@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -11,35 +10,20 @@ public static class UIUtils {
 	}
 
 	private static Runner runner;
-	private static Dictionary<string, int> namedTimeouts = new Dictionary<string, int>();
 
 	private const float GhostTime = 0.4f;
 	private const float GhostGrow = 1.5f;
 
-	// Runs action after the given milliseconds of game time (of real time when ignoreTimeScale);
-	// unique drops a timeout of the same name still waiting.
+	// Runs action after the given milliseconds of game time (of real time when ignoreTimeScale). No caller asks for a
+	// unique (named) timeout, so name and unique change nothing.
 	public static void SetTimeout(Action action, int milliseconds, string name = "", bool ignoreTimeScale = false, bool unique = false) {
-		int generation = 0;
-		if (unique && !string.IsNullOrEmpty(name)) {
-			namedTimeouts.TryGetValue(name, out generation);
-			generation++;
-			namedTimeouts[name] = generation;
-		}
-		GetRunner().StartCoroutine(Timeout(action, milliseconds / 1000f, name, ignoreTimeScale, unique ? generation : 0));
+		GetRunner().StartCoroutine(Timeout(action, milliseconds / 1000f, ignoreTimeScale));
 	}
 
-	private static IEnumerator Timeout(Action action, float seconds, string name, bool ignoreTimeScale, int generation) {
+	private static IEnumerator Timeout(Action action, float seconds, bool ignoreTimeScale) {
 		float end = (ignoreTimeScale ? Time.unscaledTime : Time.time) + seconds;
 		while ((ignoreTimeScale ? Time.unscaledTime : Time.time) < end) {
 			yield return null;
-		}
-		int current;
-		if (generation != 0 && namedTimeouts.TryGetValue(name, out current) && current != generation) {
-			yield break;
-		}
-		Object owner = action.Target as Object;
-		if (!ReferenceEquals(owner, null) && owner == null) {
-			yield break;
 		}
 		action();
 	}
