@@ -50,10 +50,7 @@ public class TextAnimation : MonoBehaviour {
 	private UILabel Label {
 		get {
 			if (label == null) {
-				label = GetComponent<UILabel>();
-				if (label == null) {
-					label = gameObject.AddComponent<UILabel>();
-				}
+				label = gameObject.AddComponent<UILabel>();
 			}
 			return label;
 		}
