@@ -1,38 +1,33 @@
 using System;
-using UnityEngine;
 
 // The player's sign-in, as the partner allows it.
 public static class Auth {
 	public static bool CanLogin() {
 		PartnerConfig config = GetPartnerConfig();
-		return config != null && !config.authDisabled && !IsSignedIn() &&
+		return !config.authDisabled && !IsSignedIn() &&
 			(config.canLoginWithFb || config.canLoginWithGoogle || config.canLoginWithKakao || config.canLoginWithOk);
 	}
 
 	public static bool CanLoginWithFacebook() {
-		PartnerConfig config = GetPartnerConfig();
-		return config != null && config.canLoginWithFb;
+		return GetPartnerConfig().canLoginWithFb;
 	}
 
 	public static bool CanLoginWithGoogle() {
-		PartnerConfig config = GetPartnerConfig();
-		return config != null && config.canLoginWithGoogle;
+		return GetPartnerConfig().canLoginWithGoogle;
 	}
 
 	// Gifts go through the friends' server: a signed-in player of a partner with friends.
 	public static bool CanGiftsBeSentNow() {
-		PartnerConfig config = GetPartnerConfig();
-		return config != null && config.isFriendsSupported && IsSignedIn();
+		return GetPartnerConfig().isFriendsSupported && IsSignedIn();
 	}
 
 	// This player's id, made once and kept.
 	public static string GetClientUid() {
-		string key = PrefsKind.clientUid.ToString();
-		string uid = PlayerPrefs.GetString(key, string.Empty);
-		if (string.IsNullOrEmpty(uid)) {
+		string uid = Prefs.GetString(PrefsKind.clientUid);
+		if (uid == string.Empty) {
 			uid = Guid.NewGuid().ToString("N");
-			PlayerPrefs.SetString(key, uid);
-			PlayerPrefs.Save();
+			Prefs.SetString(PrefsKind.clientUid, uid);
+			Prefs.Save();
 		}
 		return uid;
 	}
@@ -53,6 +48,6 @@ public static class Auth {
 	}
 
 	private static PartnerConfig GetPartnerConfig() {
-		return The.partnerSetup != null ? The.partnerSetup.currentPartnerConfig : null;
+		return The.partnerSetup.currentPartnerConfig;
 	}
 }
