@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 // The player's mail: gifts, requests and messages from friends and the game.
 public class Mailbox
@@ -17,29 +18,14 @@ public class Mailbox
 		return new List<MailboxItem>(items);
 	}
 
-	public void Add(MailboxItem item)
-	{
-		if (item != null)
-		{
-			items.Add(item);
-		}
-	}
-
 	public void RemoveByMailboxItem(MailboxItem item)
 	{
-		if (item == null)
-		{
-			return;
-		}
-		items.RemoveAll(x => x == item || (item.id != 0 && x.id == item.id && x.type == item.type));
+		items.Remove(item);
 	}
 
 	// New mail waits on the game's server until the mailbox is read.
 	private void Receive()
 	{
-		foreach (object item in GameServer.Receive(Auth.GetClientUid()))
-		{
-			Add(item as MailboxItem);
-		}
+		items.AddRange(GameServer.Receive(Auth.GetClientUid()).OfType<MailboxItem>());
 	}
 }
