@@ -13,9 +13,7 @@ public abstract class LevelRequirementsButton : MonoBehaviour {
 		currentLevelConfig = newCurrentLevelConfig;
 		levelRequirements = newCurrentLevelConfig.GetRequirements();
 		NGUITools.SetActive(gameObject, true);
-		if (UnlockButton != null) {
-			NGUITools.SetActive(UnlockButton.gameObject, false);
-		}
+		NGUITools.SetActive(UnlockButton.gameObject, false);
 	}
 
 	protected void HideButton() {
@@ -23,17 +21,12 @@ public abstract class LevelRequirementsButton : MonoBehaviour {
 	}
 
 	protected void ShowAndEnableUnlockButton() {
-		if (UnlockButton != null) {
-			NGUITools.SetActive(UnlockButton.gameObject, true);
-			UIUtils.SetEnabled(UnlockButton, true);
-			EventDelegate.Set(UnlockButton.onClick, UnlockLevel);
-		}
+		NGUITools.SetActive(UnlockButton.gameObject, true);
+		UIUtils.SetEnabled(UnlockButton, true);
+		EventDelegate.Set(UnlockButton.onClick, UnlockLevel);
 	}
 
 	protected void UnlockLevel() {
-		LevelUnlockPopup popup = GetComponentInParent<LevelUnlockPopup>();
-		if (popup != null) {
-			popup.Unlock();
-		}
+		GetComponentInParent<LevelUnlockPopup>().Unlock();
 	}
 }
