@@ -17,9 +17,7 @@ namespace CommonLogic.Assets {
 
 		public static GameLogicAbstract GenerateRandomGameLogic() {
 			GameLogicAbstract gameLogic = new GameObject("TestGameLogic").AddComponent<TestGameLogic>();
-			LevelConfigAbstract level = GetDevLevel();
-			int maxScore = level != null ? level.GetNeededScoreFor(3) * 5 / 4 : 10000;
-			gameLogic.score = random.Next(0, Math.Max(maxScore, 1) + 1);
+			gameLogic.score = random.Next(GetDevLevel().GetNeededScoreFor(3) * 5 / 4 + 1);
 			return gameLogic;
 		}
 
