@@ -11,9 +11,7 @@ namespace GM {
 		private int current;
 
 		public void Add(List<GameObject> newItems) {
-			if (newItems != null) {
-				items.AddRange(newItems.FindAll(item => !items.Contains(item)));
-			}
+			items.AddRange(newItems.FindAll(item => !items.Contains(item)));
 			Show(0);
 		}
 
