@@ -1,5 +1,4 @@
 using System.Linq;
-using Assets.__Scripts.GuiScripts.Popups;
 using ChartboostSDK;
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -14,7 +13,6 @@ public class AdsTests
 		UnityHost.Reset();
 		UnityHost.platform = RuntimePlatform.Android;
 		new GameObject("GlobalSetup").AddComponent<GlobalSetup>();
-		PlainPrefab.Create(typeof(GuiBasePrefabs), null);
 		The.config.videoAds[place].adType = adType;
 		The.config.videoAds[place].data = data;
 		if (configure != null) {

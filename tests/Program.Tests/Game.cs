@@ -12,6 +12,18 @@ public static class Game
 		new GameObject("GlobalSetup").AddComponent<GlobalSetup>();
 	}
 
+	// The popup of that type, made from its prefab once.
+	public static T Popup<T>() where T : IngamePopup
+	{
+		return (T) PrefabLibrary.GetPreloadedPopup(typeof(T));
+	}
+
+	// A tap on the button, as NGUI delivers it.
+	public static void Tap(UIButton button)
+	{
+		EventDelegate.Execute(button.onClick);
+	}
+
 	public static GameLogic LoadLevel(string json)
 	{
 		Boot();

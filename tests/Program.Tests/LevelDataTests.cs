@@ -19,12 +19,6 @@ public class LevelDataTests
 		"rows":[{"cells":[{"result":"Item","itemKind":"Normal","lives":2,"cellKind":"Normal"}]}],"timeLimit":30}}
 		""";
 
-	static void Boot()
-	{
-		UnityHost.Reset();
-		new GameObject("GlobalSetup").AddComponent<GlobalSetup>();
-	}
-
 	static string Write(LevelConfigAbstract level)
 	{
 		return ((LevelConfig)level).SerializeJson().ToString();
@@ -33,7 +27,7 @@ public class LevelDataTests
 	[Fact]
 	public void HandWrittenLevelLoadsThroughSetupAndRoundTripsUnchanged()
 	{
-		Boot();
+		Game.Boot();
 		var level = The.setup.DeserializeLevelConfig(Level, new GameObject("Level"));
 		var written = Write(level);
 		Assert.Equal(JsonObject.Parse(Level).ToString(), written);
@@ -77,7 +71,7 @@ public class LevelDataTests
 	[Fact]
 	public void SetupRulesFollowTheSettings()
 	{
-		Boot();
+		Game.Boot();
 		Assert.Equal(new[] { StatisticsKind.PHP }, The.setup.statisticsKind);
 		The.config.featureList.Add("Android: Firebase Plugin");
 		Assert.Equal(new[] { StatisticsKind.PHP, StatisticsKind.Firebase }, The.setup.statisticsKind);

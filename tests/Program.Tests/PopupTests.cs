@@ -1,19 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class PopupTests
 {
-	static T Popup<T>() where T : IngamePopup
-	{
-		return (T)PrefabLibrary.GetPreloadedPopup(typeof(T));
-	}
-
-	static void Tap(UIButton button)
-	{
-		EventDelegate.Execute(button.onClick);
-	}
-
 	static LevelConfig Level()
 	{
 		var level = new GameObject("Level").AddComponent<LevelConfig>();

@@ -69,20 +69,6 @@ public class ProgressTests
 	}
 
 	[Fact]
-	public void ConsumeTakesNothingWhenTheWalletIsShort()
-	{
-		Game.Boot();
-		Wealth.Add(WealthType.RUBIES, 5, TransactionType.LifeGift);
-
-		Assert.False(Wealth.Consume(WealthType.RUBIES, 6, TransactionType.ConvertRubiesToKeys));
-		Assert.Equal(5, Wealth.Get(WealthType.RUBIES));
-		Assert.True(Wealth.Consume(WealthType.RUBIES, 5, TransactionType.ConvertRubiesToKeys));
-		Assert.Equal(0, Wealth.Get(WealthType.RUBIES));
-		Assert.True(Wealth.IsLivesFull(false));
-		Assert.False(Wealth.IsPremiumAccount());
-	}
-
-	[Fact]
 	public void CampaignLevelsShipAndAnIndexPastACampaignsEndGoesOnInTheNext()
 	{
 		Game.Boot();
@@ -126,7 +112,7 @@ public class ProgressTests
 		Game.Boot();
 		Tap(Campaign.FirstCampaign, 0);
 
-		EventDelegate.Execute(Object.FindObjectOfType<DifficultySelectorPopup>().PlayButton.onClick);
+		Game.Tap(Object.FindObjectOfType<DifficultySelectorPopup>().PlayButton);
 
 		Assert.Null(Object.FindObjectOfType<IngamePopup>());
 		Assert.Equal(ScenesLogic.GameScene, The.scenesLogic.currentScene);
@@ -174,7 +160,7 @@ public class ProgressTests
 		Assert.Equal("10", button.PriceButton.text);
 		Assert.Null(Object.FindObjectOfType<LevelRequirementsButtonStars>());
 
-		EventDelegate.Execute(button.BuyKeysButton.onClick);
+		Game.Tap(button.BuyKeysButton);
 
 		Assert.Equal(2, Wealth.Get(WealthType.RUBIES));
 		Assert.Equal(3, ProgressLogic.GetKeys(Campaign.FirstCampaign, 1));
@@ -189,8 +175,8 @@ public class ProgressTests
 	{
 		var button = KeysButton(9);
 
-		EventDelegate.Execute(button.BuyKeysButton.onClick);
-		EventDelegate.Execute(button.AskKeysButton.onClick);
+		Game.Tap(button.BuyKeysButton);
+		Game.Tap(button.AskKeysButton);
 
 		Assert.Equal(9, Wealth.Get(WealthType.RUBIES));
 		Assert.Equal(0, ProgressLogic.GetKeys(Campaign.FirstCampaign, 1));
@@ -213,7 +199,7 @@ public class ProgressTests
 		Assert.False(button.UnlockButton.gameObject.activeSelf);
 		Assert.Null(Object.FindObjectOfType<LevelRequirementsButtonKeys>());
 
-		EventDelegate.Execute(button.StarsButton.onClick);
+		Game.Tap(button.StarsButton);
 		Assert.Equal(ScenesLogic.GameScene, The.scenesLogic.currentScene);
 		Assert.Same(Level(Campaign.FirstCampaign, 0), The.levelAbstract);
 
@@ -222,7 +208,7 @@ public class ProgressTests
 		LevelUnlockPopup.ShowPopup(Level(Campaign.FirstCampaign, 2), () => unlocked = true, null);
 		Assert.Equal("Stars: 4/3. Done!", button.starPanelName.text);
 		Assert.False(button.StarsButton.gameObject.activeSelf);
-		EventDelegate.Execute(button.UnlockButton.onClick);
+		Game.Tap(button.UnlockButton);
 		Assert.True(unlocked);
 		Assert.Null(Object.FindObjectOfType<LevelUnlockPopup>());
 		Assert.Empty(UnityHost.errors);

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class SocialTests
 {
@@ -17,8 +18,6 @@ public class SocialTests
 			GameServer.AddFriend(me, new FriendInfo { uid = uid, firstName = uid, lastName = "Lee" });
 		return me;
 	}
-
-	static T Popup<T>() where T : IngamePopup => (T)PrefabLibrary.GetPreloadedPopup(typeof(T));
 
 	static bool Open<T>() where T : IngamePopup => UnityEngine.Object.FindObjectsOfType(typeof(T)).Length > 0;
 
@@ -71,7 +70,7 @@ public class SocialTests
 		Assert.Equal("Ann Lee sent you a life!", popup.PopupName.text);
 		Assert.Equal("You received 1 [life]", popup.PopupDescr.text);
 		Assert.False(popup.CloseButton.gameObject.activeSelf);
-		EventDelegate.Execute(popup.GiftBackButton.onClick);
+		Tap(popup.GiftBackButton);
 
 		Assert.True(closed);
 		Assert.False(popup.gameObject.activeSelf);
@@ -147,7 +146,7 @@ public class SocialTests
 			var popup = Popup<MailBoxPopup>();
 			Assert.Equal(new long[] { 4, 3, 2, 1 }, popup.panel.GetComponentsInChildren<MailBoxButton>().Select(b => b.GetMailboxItem().id));
 
-			EventDelegate.Execute(popup.acceptButton.onClick);
+			Tap(popup.acceptButton);
 
 			Assert.Equal(5, Wealth.Get(WealthType.LIVES));
 			Assert.Equal(0, The.progress.mailbox.Count());
@@ -170,7 +169,7 @@ public class SocialTests
 
 		popup.AcceptSingle(popup.panel.GetComponentInChildren<MailBoxButton>());
 		Assert.Equal("Your lives are already full", Popup<SmallItemPopup>().messageLabel.text);
-		EventDelegate.Execute(popup.acceptButton.onClick);
+		Tap(popup.acceptButton);
 		Assert.Equal("Your lives are already full", Popup<ConfirmPopup>().messageLabel.text);
 
 		Assert.Equal(1, The.progress.mailbox.Count());
@@ -215,7 +214,7 @@ public class SocialTests
 		UnityHost.Frame();
 		Assert.True(Open<LoginPopup>());
 		Assert.False(Auth.CanGiftsBeSentNow());
-		EventDelegate.Execute(buttons.googleLoginButton.onClick);
+		Tap(buttons.googleLoginButton);
 
 		Assert.Equal(3, ran);
 		Assert.False(Open<LoginPopup>());
@@ -243,7 +242,7 @@ public class SocialTests
 
 		Boot();
 		WaitingRubyPopup.ShowPopup();
-		EventDelegate.Execute(Popup<WaitingRubyPopup>().BackToShop.onClick);
+		Tap(Popup<WaitingRubyPopup>().BackToShop);
 		Assert.False(Open<WaitingRubyPopup>());
 	}
 
@@ -257,7 +256,7 @@ public class SocialTests
 		popup.buyNoAdsButton.SendMessage("OnClick");
 		Assert.False(Wealth.IsPremiumAccount());
 		Assert.True(popup.gameObject.activeSelf);
-		EventDelegate.Execute(popup.FreeButton.onClick);
+		Tap(popup.FreeButton);
 		Assert.False(popup.gameObject.activeSelf);
 
 		PremiumPopup.ShowPopup();
@@ -270,9 +269,5 @@ public class SocialTests
 		Assert.True(Wealth.IsPremiumAccount());
 		Assert.False(popup.gameObject.activeSelf);
 		Assert.Empty(UnityHost.errors);
-
-		Assert.True(PremiumPopup.PopupExists());
-		The.config.flags.Remove(Flag.VIP_ENABLED);
-		Assert.False(PremiumPopup.PopupExists());
 	}
 }

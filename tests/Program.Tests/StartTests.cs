@@ -1,4 +1,3 @@
-using UnityEngine;
 using Xunit;
 
 public class StartTests
@@ -6,8 +5,7 @@ public class StartTests
 	[Fact]
 	public void GlobalSetupFillsTheFromTheShippedSettings()
 	{
-		UnityHost.Reset();
-		new GameObject("GlobalSetup").AddComponent<GlobalSetup>();
+		Game.Boot();
 
 		Assert.Equal(PartnerKind.PlaystoreAndroid, The.partnerSetup.partner);
 		Assert.NotNull(The.partnerSetup.currentPartnerConfig);
