@@ -27,16 +27,11 @@ public static class Example
 		foreach (var swap in args.Skip(1))
 		{
 			var ends = swap.Split(':').Select(end => end.Split(',').Select(int.Parse).ToArray()).ToArray();
-			var taken = The.gameLogic.Swap(GetCell(ends[0][0], ends[0][1]), GetCell(ends[1][0], ends[1][1]));
+			var taken = The.gameLogic.Swap(The.gameLogic.GetCell(ends[0][1], ends[0][0]), The.gameLogic.GetCell(ends[1][1], ends[1][0]));
 			UnityHost.RunSeconds(4);
 			PrintBoard("Swap " + swap + (taken ? "" : " (refused)"));
 		}
 		return 0;
-	}
-
-	static Cell GetCell(int row, int column)
-	{
-		return The.gameLogic.cells.Find(cell => cell.row == row && cell.column == column);
 	}
 
 	// A letter a candy colour (lower case on a flooded cell), '*' after it for a moving jelly; '.' an empty cell, blank where
@@ -53,7 +48,7 @@ public static class Example
 			var line = "";
 			for (var column = 0; column < The.level.numberOfColumns; column++)
 			{
-				var cell = GetCell(row, column);
+				var cell = logic.GetCell(column, row);
 				var letter = cell == null ? " " : cell.candy == null ? "." : cell.candy.GetColor().ToString().Substring(0, 1);
 				line += (logic.water != null && logic.water.IsFlooded(column, row) ? letter.ToLower() : letter) + (cell != null && cell.movingJelly != null ? "*" : " ");
 			}
