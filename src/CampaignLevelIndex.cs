@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 // A level's place: its campaign and its index in that campaign.
 public class CampaignLevelIndex
 {
@@ -16,8 +14,7 @@ public class CampaignLevelIndex
 	// the campaign's last level goes on in the next campaign. Null when no campaign holds it.
 	public static CampaignLevelIndex ConstructCorrectLevelIndex(Campaign campaign, int levelIndex)
 	{
-		var visited = new HashSet<Campaign>();
-		while (campaign != Campaign.None && visited.Add(campaign))
+		while (campaign != Campaign.None)
 		{
 			int first = ProgressLogic.GetFirstLevelIndex(campaign);
 			int count = ProgressLogic.GetLevelCount(campaign);
@@ -30,7 +27,7 @@ public class CampaignLevelIndex
 				return new CampaignLevelIndex(campaign, levelIndex);
 			}
 			levelIndex -= count;
-			campaign = The.campaignSetup != null ? The.campaignSetup.GetNextCampaign(campaign) : Campaign.None;
+			campaign = The.campaignSetup.GetNextCampaign(campaign);
 		}
 		return null;
 	}

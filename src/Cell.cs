@@ -35,12 +35,12 @@ public class Cell
 
     public bool IsAvailable()
     {
-        return cellConfig != null && cellConfig.isAvalable;
+        return cellConfig.isAvalable;
     }
 
     public bool CanMove()
     {
-        return IsAvailable() && tutorialCanMove && !cage && candy != null && candy.CanMove()
+        return tutorialCanMove && !cage && candy != null && candy.CanMove()
                && (movingJelly == null || movingJelly.CanMove());
     }
 

@@ -30,7 +30,7 @@ public class LevelConfig : LevelConfigAbstract
 	{
 		get
 		{
-			return winTarget != null ? winTarget.WinCondition : WinCondition.None;
+			return winTarget.WinCondition;
 		}
 	}
 

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Boomlagoon.JSON;
 
@@ -106,13 +105,10 @@ public class Progress : ProgressAbstract
 		{
 			foreach (var arrayValue in unlockedCampaignsArray)
 			{
-				try
+				var campaign = Utils.ParseEnum(arrayValue.Str, Campaign.None);
+				if (campaign != Campaign.None)
 				{
-					result.unlockedCampaigns.Add((Campaign)Enum.Parse(typeof(Campaign), arrayValue.Str));
-				}
-				catch (Exception ex)
-				{
-					UnityEngine.Debug.LogError("Enum parse error " + ex);
+					result.unlockedCampaigns.Add(campaign);
 				}
 			}
 		}

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 // What the player has reached, read from The.progress and from the levels' own data.
 public static class ProgressLogic
 {
@@ -24,22 +22,18 @@ public static class ProgressLogic
 
 	public static int GetLevelScores(Campaign campaign, int index)
 	{
-		var record = progress != null ? progress.GetLevel(campaign, index, false) : null;
+		var record = progress.GetLevel(campaign, index, false);
 		return record != null ? record.scores : 0;
 	}
 
 	public static int GetKeys(Campaign campaign, int index)
 	{
-		var record = progress != null ? progress.GetLevel(campaign, index, false) : null;
+		var record = progress.GetLevel(campaign, index, false);
 		return record != null ? record.keys : 0;
 	}
 
 	public static void AddKeys(int keys, Campaign campaign, int index)
 	{
-		if (progress == null)
-		{
-			return;
-		}
 		progress.GetLevel(campaign, index, true).keys += keys;
 		Save();
 	}
@@ -54,7 +48,7 @@ public static class ProgressLogic
 	// Keys the level still needs before its key requirement is met.
 	public static int GetRemainingKeys(Campaign campaign, int index)
 	{
-		var level = The.campaigns != null ? The.campaigns.GetLevelByIndex(campaign, index, false) : null;
+		var level = The.campaigns.GetLevelByIndex(campaign, index, false);
 		var requirements = level != null ? level.GetRequirements() : null;
 		if (requirements == null || !requirements.IsKeys())
 		{
@@ -66,7 +60,7 @@ public static class ProgressLogic
 
 	public static bool IsLevelCompleted(LevelConfigAbstract level)
 	{
-		if (level == null || progress == null)
+		if (level == null)
 		{
 			return false;
 		}
@@ -80,9 +74,8 @@ public static class ProgressLogic
 		{
 			return 0;
 		}
-		int maxStars = The.setup != null ? The.setup.maxStars : 3;
 		int stars = 0;
-		for (int star = 1; star <= maxStars; star++)
+		for (int star = 1; star <= The.setup.maxStars; star++)
 		{
 			if (score >= level.GetNeededScoreFor(star))
 			{
@@ -94,10 +87,6 @@ public static class ProgressLogic
 
 	public static int GetTotalStars()
 	{
-		if (progress == null || The.campaigns == null)
-		{
-			return 0;
-		}
 		int total = 0;
 		foreach (var record in progress.levels)
 		{
@@ -110,18 +99,7 @@ public static class ProgressLogic
 	// The first campaign of the build is always open; the others once the progress records them.
 	public static bool IsCampaignUnlocked(Campaign campaign)
 	{
-		if (The.campaignSetup != null && The.campaignSetup.campaigns.Count > 0)
-		{
-			if (The.campaignSetup.campaigns[0] == campaign)
-			{
-				return true;
-			}
-		}
-		else if (campaign == Campaign.FirstCampaign)
-		{
-			return true;
-		}
-		return progress != null && progress.unlockedCampaigns.Contains(campaign);
+		return The.campaignSetup.campaigns.IndexOf(campaign) == 0 || progress.unlockedCampaigns.Contains(campaign);
 	}
 
 	// A level is open when its campaign is open, the level before it is completed and its requirements are met.
@@ -136,7 +114,7 @@ public static class ProgressLogic
 		{
 			return UnlockState.CampaignLocked;
 		}
-		if (parameters.index > GetFirstLevelIndex(parameters.campaign) && The.campaigns != null)
+		if (parameters.index > GetFirstLevelIndex(parameters.campaign))
 		{
 			var previous = The.campaigns.GetLevelByIndex(parameters.campaign, parameters.index - 1, false);
 			if (previous != null && !IsLevelCompleted(previous))
@@ -172,32 +150,19 @@ public static class ProgressLogic
 
 	public static LevelConfigAbstract GetLevelConfig(CampaignLevelIndex index)
 	{
-		if (index == null || The.campaigns == null)
-		{
-			return null;
-		}
 		return The.campaigns.GetLevelByIndex(index.campaign, index.levelIndex, false);
 	}
 
 	// The furthest level the player has reached (open, or waiting only for its requirements), through the campaigns in order.
 	public static CampaignLevelIndex GetMaxUnlockedLevelAndCampaign()
 	{
-		var campaigns = The.campaignSetup != null ? The.campaignSetup.campaigns : new List<Campaign> { Campaign.FirstCampaign };
-		CampaignLevelIndex result = null;
+		var campaigns = The.campaignSetup.campaigns;
+		var result = new CampaignLevelIndex(campaigns[0], GetFirstLevelIndex(campaigns[0]));
 		foreach (var campaign in campaigns)
 		{
-			int first = GetFirstLevelIndex(campaign);
-			if (result == null)
+			LevelConfigAbstract level;
+			for (int index = GetFirstLevelIndex(campaign); (level = The.campaigns.GetLevelByIndex(campaign, index, false)) != null; index++)
 			{
-				result = new CampaignLevelIndex(campaign, first);
-			}
-			for (int index = first; ; index++)
-			{
-				var level = The.campaigns != null ? The.campaigns.GetLevelByIndex(campaign, index, false) : null;
-				if (level == null)
-				{
-					break;
-				}
 				var state = GetLevelUnlockState(level);
 				if (state == UnlockState.Locked || state == UnlockState.CampaignLocked)
 				{
@@ -206,14 +171,13 @@ public static class ProgressLogic
 				result = new CampaignLevelIndex(campaign, index);
 			}
 		}
-		return result ?? new CampaignLevelIndex(Campaign.FirstCampaign, 0);
+		return result;
 	}
 
 	// Campaign level files may count from 0 or from 1.
 	internal static int GetFirstLevelIndex(Campaign campaign)
 	{
-		if (The.campaigns != null && The.campaigns.GetLevelByIndex(campaign, 0, false) == null
-			&& The.campaigns.GetLevelByIndex(campaign, 1, false) != null)
+		if (The.campaigns.GetLevelByIndex(campaign, 0, false) == null && The.campaigns.GetLevelByIndex(campaign, 1, false) != null)
 		{
 			return 1;
 		}
@@ -222,10 +186,6 @@ public static class ProgressLogic
 
 	internal static int GetLevelCount(Campaign campaign)
 	{
-		if (The.campaigns == null)
-		{
-			return 0;
-		}
 		int first = GetFirstLevelIndex(campaign);
 		int count = 0;
 		while (The.campaigns.GetLevelByIndex(campaign, first + count, false) != null)

@@ -1,4 +1,3 @@
-using System;
 using Boomlagoon.JSON;
 
 // The project's own settings (src/Resources/ProjectConfig.json): which partner this build is made for.
@@ -9,11 +8,7 @@ public class ProjectConfig
 	public static ProjectConfig DeserializeJson(JsonObject source)
 	{
 		var result = new ProjectConfig();
-		var partner = source.GetString("partner");
-		if (!string.IsNullOrEmpty(partner))
-		{
-			result.partner = (PartnerKind)Enum.Parse(typeof(PartnerKind), partner);
-		}
+		result.partner = Utils.ParseEnum(source.GetString("partner"), result.partner);
 		return result;
 	}
 }

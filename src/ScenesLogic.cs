@@ -64,8 +64,7 @@ public class ScenesLogic
 
 	public void Replay()
 	{
-		LevelConfigAbstract level = The.levelAbstract;
-		LoadLevel(level);
+		LoadLevel(The.levelAbstract);
 	}
 
 	private void UnloadGameScene()

@@ -14,9 +14,6 @@ public class Timer {
 	}
 
 	public float GetCompletePercent() {
-		if (seconds <= 0) {
-			return 1;
-		}
 		return Mathf.Clamp01((Time.time - startTime) / seconds);
 	}
 }

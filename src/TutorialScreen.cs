@@ -7,10 +7,6 @@ public class TutorialScreen : IngamePopup {
 
 	public static bool ShowPopup(TutorialKind kind, Vector3 position) {
 		CloseTutorialPopup();
-		if (!PopupManager.PopupExists(typeof(TutorialScreen))) {
-			return false;
-		}
-
 		current = PrefabLibrary.GetPreloadedPopup(typeof(TutorialScreen), 0) as TutorialScreen;
 		current.transform.position = position;
 		current.StartAnimation();
