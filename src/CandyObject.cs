@@ -71,9 +71,8 @@ public abstract class CandyObject : MonoBehaviour
 
     public void NormalizePosition(Action onDone, MovementKind kind)
     {
-        var target = Cell != null ? Cell.localPosition : transform.localPosition;
-        var time = (target - transform.localPosition).magnitude/speed;
-        StartCoroutine(FlyAnimation(time, transform.localPosition, target, 0, 0, onDone));
+        var time = (Cell.localPosition - transform.localPosition).magnitude/speed;
+        StartCoroutine(FlyAnimation(time, transform.localPosition, Cell.localPosition, 0, 0, onDone));
     }
 
     public void Fly2(float time, Vector3 to)

@@ -385,9 +385,6 @@ public class GameLogic : GameLogicAbstract
     public override void Lose(LostCondition condition, Action onLost)
     {
         gameEnded = true;
-        if (onLost != null)
-        {
-            onLost();
-        }
+        onLost();
     }
 }

@@ -8,8 +8,6 @@ public static class IxtyLogger {
 	}
 
 	public static void Log (string tag, string message, bool isDebug) {
-		if (isDebug) {
-			Debug.Log (string.Format ("[Ixty] {0}: {1}", tag, message));
-		}
+		Log (tag + ": " + message, isDebug);
 	}
 }

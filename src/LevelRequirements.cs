@@ -140,15 +140,12 @@ public class LevelRequirements
 		{
 			return this;
 		}
-		if (requirements != null)
+		foreach (var requirement in requirements)
 		{
-			foreach (var requirement in requirements)
+			var found = requirement.Find(requirementType);
+			if (found != null)
 			{
-				var found = requirement.Find(requirementType);
-				if (found != null)
-				{
-					return found;
-				}
+				return found;
 			}
 		}
 		return null;
