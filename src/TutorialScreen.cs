@@ -7,10 +7,6 @@ public class TutorialScreen : IngamePopup {
 
 	public static bool ShowPopup(TutorialKind kind, Vector3 position) {
 		CloseTutorialPopup();
-		if (!PopupManager.PopupExists(typeof(TutorialScreen))) {
-			return false;
-		}
-
 		current = Open<TutorialScreen>();
 		current.transform.position = position;
 		return true;
