@@ -1,15 +1,10 @@
-// Helper of the ad stand-ins (no vendor type): a MonoBehaviour on its own GameObject "AdsStandInRunner" (kept across scenes) whose Update counts frames for the ads that load and play "over frames".
+// Helper of the ad stand-ins (no vendor type): a MonoBehaviour on its own GameObject "AdsStandInRunner" (kept across scenes) whose Update counts frames for the ads that load and play "over frames" (AdSlot).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 internal class AdFrameRunner : MonoBehaviour
 {
-	/// <summary>Frames an ad takes to load (it is ready at the next frame).</summary>
-	internal const int LoadFrames = 1;
-	/// <summary>Frames a full-screen ad plays before it ends (half a second at 60 frames a second).</summary>
-	internal const int PlayFrames = 30;
-
 	private class Pending
 	{
 		public int frames;

@@ -3,18 +3,10 @@ namespace GoogleMobileAds.Api
 {
 	public class AdSize
 	{
-		public static readonly AdSize SmartBanner = new AdSize("SmartBanner");
+		public static readonly AdSize SmartBanner = new AdSize();
 
-		private readonly string name;
-
-		private AdSize(string name)
+		private AdSize()
 		{
-			this.name = name;
-		}
-
-		public override string ToString()
-		{
-			return name;
 		}
 	}
 }

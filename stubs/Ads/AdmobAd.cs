@@ -1,12 +1,12 @@
-// Stand-in for AdmobAd (NeatPlug "Admob Ad" Unity plugin, global namespace, no network): a plain singleton; LoadInterstitialAd loads by the next frame, ShowInterstitialAd plays it over frames.
+// Stand-in for AdmobAd (NeatPlug "Admob Ad" Unity plugin, global namespace, no network): a plain singleton; LoadInterstitialAd loads by the next frame.
 using UnityEngine;
 
 public class AdmobAd
 {
 	private static AdmobAd instance;
 
-	private bool interstitialReady;
-	private bool interstitialLoading;
+	private readonly AdSlot interstitial = new AdSlot();
+	private string adUnitId;
 
 	private AdmobAd()
 	{
@@ -20,11 +20,6 @@ public class AdmobAd
 		return instance;
 	}
 
-	/// <summary>Host view: the ad unit id given to Init, whether an interstitial is on screen, how many played to the end.</summary>
-	public string adUnitId { get; private set; }
-	public bool isInterstitialShowing { get; private set; }
-	public int interstitialShownCount { get; private set; }
-
 	public void Init(string adUnitId)
 	{
 		this.adUnitId = adUnitId;
@@ -36,32 +31,11 @@ public class AdmobAd
 			Debug.LogWarning("AdmobAd: LoadInterstitialAd before Init");
 			return;
 		}
-		if (interstitialLoading || interstitialReady || isInterstitialShowing) {
-			return;
-		}
-		interstitialLoading = true;
-		AdFrameRunner.After(AdFrameRunner.LoadFrames, () => {
-			interstitialLoading = false;
-			interstitialReady = true;
-		}, () => interstitialLoading = false);
+		interstitial.Load();
 	}
 
 	public bool IsInterstitialAdReady()
 	{
-		return interstitialReady;
-	}
-
-	public void ShowInterstitialAd()
-	{
-		if (!interstitialReady) {
-			Debug.LogWarning("AdmobAd: no interstitial loaded to show");
-			return;
-		}
-		interstitialReady = false;
-		isInterstitialShowing = true;
-		AdFrameRunner.After(AdFrameRunner.PlayFrames, () => {
-			isInterstitialShowing = false;
-			interstitialShownCount++;
-		}, () => isInterstitialShowing = false);
+		return interstitial.loaded;
 	}
 }

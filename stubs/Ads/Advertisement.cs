@@ -5,16 +5,17 @@ namespace UnityEngine.Advertisements
 {
 	public static class Advertisement
 	{
-		private static bool adLoaded;
-		private static bool loading;
+		private static readonly AdSlot ad = new AdSlot();
 		private static readonly List<string> played = new List<string>();
 
 		public static bool isInitialized { get; private set; }
-		public static bool isShowing { get; private set; }
 
-		/// <summary>Host view: the game id and test mode given to Initialize.</summary>
+		public static bool isShowing {
+			get { return ad.showing; }
+		}
+
+		/// <summary>Host view: the game id given to Initialize.</summary>
 		public static string gameId { get; private set; }
-		public static bool testMode { get; private set; }
 
 		/// <summary>Host view: the placement ids of the ads that played to the end, in order.</summary>
 		public static IList<string> playedPlacements {
@@ -27,21 +28,20 @@ namespace UnityEngine.Advertisements
 				return;
 			}
 			Advertisement.gameId = gameId;
-			Advertisement.testMode = testMode;
 			isInitialized = true;
-			LoadNextAd();
+			ad.Load();
 		}
 
 		/// <summary>True once initialised and an ad has loaded, while none is playing. Like the SDK, it keeps an ad loading in the background.</summary>
 		public static bool IsReady()
 		{
-			if (isInitialized && !adLoaded && !isShowing) {
-				LoadNextAd();
+			if (isInitialized) {
+				ad.Load();
 			}
-			return isInitialized && adLoaded && !isShowing;
+			return isInitialized && ad.loaded;
 		}
 
-		/// <summary>Plays the loaded ad for AdFrameRunner.PlayFrames frames, then calls resultCallback(Finished);
+		/// <summary>Plays the loaded ad over frames, then calls resultCallback(Finished);
 		/// with no ad ready it calls resultCallback(Failed) at once.</summary>
 		public static void Show(string placementId, ShowOptions showOptions)
 		{
@@ -53,28 +53,13 @@ namespace UnityEngine.Advertisements
 				}
 				return;
 			}
-			adLoaded = false;
-			isShowing = true;
-			AdFrameRunner.After(AdFrameRunner.PlayFrames, () => {
-				isShowing = false;
+			ad.Play(() => {
 				played.Add(placementId);
-				LoadNextAd();
+				ad.Load();
 				if (callback != null) {
 					callback(ShowResult.Finished);
 				}
-			}, () => isShowing = false);
-		}
-
-		private static void LoadNextAd()
-		{
-			if (loading) {
-				return;
-			}
-			loading = true;
-			AdFrameRunner.After(AdFrameRunner.LoadFrames, () => {
-				loading = false;
-				adLoaded = true;
-			}, () => loading = false);
+			});
 		}
 	}
 }

@@ -8,33 +8,22 @@ namespace GoogleMobileAds.Api
 
 		public BannerView(string adUnitId, AdSize adSize, AdPosition position)
 		{
-			this.adUnitId = adUnitId;
-			this.adSize = adSize;
-			this.position = position;
 			visible = true;
 			made.Add(this);
 		}
 
-		/// <summary>Host view: what the banner was made with.</summary>
-		public string adUnitId { get; private set; }
-		public AdSize adSize { get; private set; }
-		public AdPosition position { get; private set; }
-
-		/// <summary>Host view: the last request loaded, whether an ad has loaded, whether the banner is shown (Show/Hide).</summary>
-		public AdRequest lastRequest { get; private set; }
+		/// <summary>Host view: whether an ad has loaded, whether the banner is shown (Show/Hide).</summary>
 		public bool isLoaded { get; private set; }
 		public bool visible { get; private set; }
 
 		public void LoadAd(AdRequest request)
 		{
-			lastRequest = request;
 			isLoaded = true;
 		}
 
 		public void Show()
 		{
 			visible = true;
-			made.Add(this);
 		}
 
 		public void Hide()

@@ -1,4 +1,4 @@
-// Stand-in for ChartboostSDK.Chartboost (Chartboost Unity SDK, no network): CreateWithAppId puts the one Chartboost component on a GameObject "Chartboost" and keeps the ids.
+// Stand-in for ChartboostSDK.Chartboost (Chartboost Unity SDK, no network): CreateWithAppId puts the one Chartboost component on a GameObject "Chartboost" and keeps the app signature.
 using UnityEngine;
 
 namespace ChartboostSDK
@@ -7,8 +7,7 @@ namespace ChartboostSDK
 	{
 		private static Chartboost instance;
 
-		/// <summary>Host view: the ids given to CreateWithAppId.</summary>
-		public string appId { get; private set; }
+		/// <summary>Host view: the app signature given to CreateWithAppId.</summary>
 		public string appSignature { get; private set; }
 
 		public static Chartboost CreateWithAppId(string appId, string appSignature)
@@ -18,7 +17,6 @@ namespace ChartboostSDK
 				DontDestroyOnLoad(go);
 				instance = go.AddComponent<Chartboost>();
 			}
-			instance.appId = appId;
 			instance.appSignature = appSignature;
 			return instance;
 		}

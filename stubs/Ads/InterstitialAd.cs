@@ -5,8 +5,8 @@ namespace GoogleMobileAds.Api
 {
 	public class InterstitialAd
 	{
-		private bool loaded;
-		private bool loading;
+		private readonly string adUnitId;
+		private readonly AdSlot slot = new AdSlot();
 
 		public InterstitialAd(string adUnitId)
 		{
@@ -16,48 +16,31 @@ namespace GoogleMobileAds.Api
 		public event EventHandler<EventArgs> OnAdLoaded;
 		public event EventHandler<EventArgs> OnAdClosed;
 
-		/// <summary>Host view: the ad unit id, the last request, whether the ad is on screen, how many ads were shown to the end.</summary>
-		public string adUnitId { get; private set; }
-		public AdRequest lastRequest { get; private set; }
-		public bool isShowing { get; private set; }
-		public int shownCount { get; private set; }
-
 		public void LoadAd(AdRequest request)
 		{
-			lastRequest = request;
-			if (loading || isShowing) {
-				return;
-			}
-			loading = true;
-			AdFrameRunner.After(AdFrameRunner.LoadFrames, () => {
-				loading = false;
-				loaded = true;
+			slot.Load(() => {
 				if (OnAdLoaded != null) {
 					OnAdLoaded(this, EventArgs.Empty);
 				}
-			}, () => loading = false);
+			});
 		}
 
 		public bool IsLoaded()
 		{
-			return loaded;
+			return slot.loaded;
 		}
 
 		public void Show()
 		{
-			if (!loaded || isShowing) {
+			if (!slot.loaded) {
 				UnityEngine.Debug.LogWarning("InterstitialAd " + adUnitId + ": no ad loaded to show");
 				return;
 			}
-			loaded = false;
-			isShowing = true;
-			AdFrameRunner.After(AdFrameRunner.PlayFrames, () => {
-				isShowing = false;
-				shownCount++;
+			slot.Play(() => {
 				if (OnAdClosed != null) {
 					OnAdClosed(this, EventArgs.Empty);
 				}
-			}, () => isShowing = false);
+			});
 		}
 	}
 }

@@ -6,9 +6,5 @@ namespace UnityEngine.Advertisements
 	public class ShowOptions
 	{
 		public Action<ShowResult> resultCallback { get; set; }
-
-		public ShowOptions()
-		{
-		}
 	}
 }

@@ -1,9 +1,6 @@
 // Stand-in for the Java class ixty.bridge.IxtyUnityBridge (Ixty's Android library, reached through AndroidJavaObject): records each call and answers the SKU calls with JSON built from the call's own arguments, sent to GameObject "IxtyPlugin" → HandleCallback.
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
-using System.Text.Encodings.Web;
 using System.Text.Json;
 using UnityEngine;
 
@@ -17,8 +14,6 @@ namespace ixty.bridge
 
 		/// <summary>Host view: every call, as "Method(arg, ...)" (arrays as [a, b], null as null), in order.</summary>
 		public static readonly List<string> calls = new List<string>();
-		/// <summary>Host view: every JSON message sent back to IxtyPlugin.HandleCallback, in order.</summary>
-		public static readonly List<string> messages = new List<string>();
 
 		public void Init(string apiKey, string secretKey, string endpoint, bool isDebug)
 		{
@@ -101,16 +96,13 @@ namespace ixty.bridge
 
 		private static string Write(string callbackGUID, System.Action<Utf8JsonWriter> body)
 		{
-			using (var stream = new MemoryStream()) {
-				using (var writer = new Utf8JsonWriter(stream, new JsonWriterOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping })) {
-					writer.WriteStartObject();
-					writer.WriteString("CallbackGUID", callbackGUID);
-					writer.WriteNumber("CallbackHashCode", JavaHashCode(callbackGUID));
-					body(writer);
-					writer.WriteEndObject();
-				}
-				return Encoding.UTF8.GetString(stream.ToArray());
-			}
+			return JsonText.Write(writer => {
+				writer.WriteStartObject();
+				writer.WriteString("CallbackGUID", callbackGUID);
+				writer.WriteNumber("CallbackHashCode", JavaHashCode(callbackGUID));
+				body(writer);
+				writer.WriteEndObject();
+			});
 		}
 
 		// java.lang.String.hashCode of the callback id.
@@ -127,7 +119,6 @@ namespace ixty.bridge
 
 		private static void Send(string json)
 		{
-			messages.Add(json);
 			var plugin = GameObject.Find(PluginObjectName);
 			if (plugin == null) {
 				Debug.LogWarning("IxtyUnityBridge: no GameObject \"" + PluginObjectName + "\" to send the callback to");

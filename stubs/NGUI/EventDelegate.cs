@@ -10,8 +10,6 @@ public class EventDelegate {
 		mCallback = callback;
 	}
 
-	public bool isValid { get { return mCallback != null; } }
-
 	public bool Execute() {
 		if (mCallback == null) return false;
 		mCallback();
@@ -23,17 +21,6 @@ public class EventDelegate {
 		if (list == null) return null;
 		EventDelegate del = new EventDelegate(callback);
 		list.Clear();
-		list.Add(del);
-		return del;
-	}
-
-	// Adds the callback unless the list already holds it.
-	public static EventDelegate Add(List<EventDelegate> list, Callback callback) {
-		if (list == null) return null;
-		foreach (EventDelegate existing in list) {
-			if (existing.mCallback == callback) return existing;
-		}
-		EventDelegate del = new EventDelegate(callback);
 		list.Add(del);
 		return del;
 	}

@@ -16,10 +16,6 @@ public static class Localization {
 		return key;
 	}
 
-	public static bool Exists(string key) {
-		return key != null && Load().ContainsKey(key);
-	}
-
 	// Reads the file on first use; a missing file gives no entries and is looked for again next time.
 	static Dictionary<string, string> Load() {
 		if (mDictionary != null) return mDictionary;
@@ -41,7 +37,6 @@ public static class Localization {
 		List<string> row = new List<string>();
 		StringBuilder field = new StringBuilder();
 		bool quoted = false;
-		text = text.TrimStart('\uFEFF');
 		for (int i = 0; i < text.Length; ++i) {
 			char c = text[i];
 			if (quoted) {

@@ -22,7 +22,6 @@ public static class NGUITools {
 		Transform t = go.transform;
 		t.parent = parent.transform;
 		t.localPosition = Vector3.zero;
-		t.localRotation = Quaternion.identity;
 		t.localScale = Vector3.one;
 		go.layer = parent.layer;
 	}

@@ -24,15 +24,10 @@ public class TweenAlpha : UITweener {
 		value = Mathf.Lerp(from, to, factor);
 	}
 
-	public static TweenAlpha Begin(GameObject go, float duration, float alpha, float delay = 0f) {
+	public static TweenAlpha Begin(GameObject go, float duration, float alpha) {
 		TweenAlpha comp = UITweener.Begin<TweenAlpha>(go, duration);
 		comp.from = comp.value;
 		comp.to = alpha;
-		comp.delay = delay;
-		if (duration <= 0f && delay <= 0f) {
-			comp.Sample(1f, true);
-			comp.enabled = false;
-		}
 		return comp;
 	}
 }

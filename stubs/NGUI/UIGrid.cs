@@ -1,13 +1,7 @@
-// Stand-in for NGUI's UIGrid: lays its active children out in rows or columns of fixed-size cells.
+// Stand-in for NGUI's UIGrid: lays its active children out in rows of fixed-size cells.
 using UnityEngine;
 
 public class UIGrid : UIWidgetContainer {
-	public enum Arrangement {
-		Horizontal,
-		Vertical,
-	}
-
-	public Arrangement arrangement = Arrangement.Horizontal;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 	// Cells on a line before the next line starts (0: one line).
@@ -22,13 +16,8 @@ public class UIGrid : UIWidgetContainer {
 			Transform child = t.GetChild(i);
 			if (!child.gameObject.activeSelf) continue;
 			Vector3 pos = child.localPosition;
-			if (arrangement == Arrangement.Horizontal) {
-				pos.x = cellWidth * x;
-				pos.y = -cellHeight * y;
-			} else {
-				pos.x = cellWidth * y;
-				pos.y = -cellHeight * x;
-			}
+			pos.x = cellWidth * x;
+			pos.y = -cellHeight * y;
 			child.localPosition = pos;
 			if (++x >= maxPerLine && maxPerLine > 0) {
 				x = 0;

@@ -1,11 +1,4 @@
 // Stand-in for NGUI's UISpriteData: one named sprite of an atlas.
 public class UISpriteData {
 	public string name = "Sprite";
-
-	public UISpriteData() {
-	}
-
-	public UISpriteData(string name) {
-		this.name = name;
-	}
 }

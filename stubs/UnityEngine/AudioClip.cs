@@ -3,14 +3,11 @@ namespace UnityEngine
 {
 	public sealed class AudioClip : Object
 	{
-		public int samples { get; private set; }
-		public int channels { get; private set; }
-		public int frequency { get; private set; }
-		public float length => frequency == 0 ? 0f : (float)samples / frequency;
+		public float length { get; private set; }
 
 		AudioClip() { }
 
 		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) =>
-			new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency };
+			new AudioClip { name = name, length = frequency == 0 ? 0f : (float)lengthSamples / frequency };
 	}
 }

@@ -9,10 +9,6 @@ namespace UnityEngine
 		public sealed class Played
 		{
 			public AudioClip clip;
-			public float volume;
-			public bool loop;
-			public bool oneShot;
-			public float time;
 		}
 
 		public readonly List<Played> played = new List<Played>();
@@ -20,7 +16,6 @@ namespace UnityEngine
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
 
 		bool playing;
 		float startTime;
@@ -33,14 +28,14 @@ namespace UnityEngine
 			if (clip == null) return;
 			playing = true;
 			startTime = Time.time;
-			played.Add(new Played { clip = clip, volume = volume, loop = loop, time = Time.time });
+			played.Add(new Played { clip = clip });
 		}
 
 		public void Stop() => playing = false;
 
 		public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
 		{
-			if (clip != null) played.Add(new Played { clip = clip, volume = volume * volumeScale, oneShot = true, time = Time.time });
+			if (clip != null) played.Add(new Played { clip = clip });
 		}
 	}
 }

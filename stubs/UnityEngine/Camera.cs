@@ -11,13 +11,9 @@ namespace UnityEngine
 			}
 		}
 
-		// The stand-in's arithmetic is always orthographic; the flag is kept for the callers.
-		public bool orthographic { get; set; } = true;
 		public float orthographicSize { get; set; } = 5f;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float aspect => (float)Screen.width / Screen.height;
-		public int pixelWidth => Screen.width;
-		public int pixelHeight => Screen.height;
 
 		float HalfHeight => orthographicSize;
 		float HalfWidth => orthographicSize * aspect;
@@ -39,8 +35,6 @@ namespace UnityEngine
 		public Vector3 ScreenToViewportPoint(Vector3 position) => new Vector3(position.x / Screen.width, position.y / Screen.height, position.z);
 
 		public Vector3 ScreenToWorldPoint(Vector3 position) => ViewportToWorldPoint(ScreenToViewportPoint(position));
-
-		public Vector3 WorldToScreenPoint(Vector3 position) => ViewportToScreenPoint(WorldToViewportPoint(position));
 
 		public Ray ScreenPointToRay(Vector3 position) =>
 			new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, nearClipPlane)), Vector3.forward);

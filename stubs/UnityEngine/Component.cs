@@ -13,10 +13,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() => owner.GetComponent<T>();
 
-		public Component GetComponent(System.Type type) => owner.GetComponent(type);
-
-		public T[] GetComponents<T>() => owner.GetComponents<T>();
-
 		public T GetComponentInChildren<T>(bool includeInactive = false) => owner.GetComponentInChildren<T>(includeInactive);
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => owner.GetComponentsInChildren<T>(includeInactive);

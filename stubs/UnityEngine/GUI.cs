@@ -3,6 +3,6 @@ namespace UnityEngine
 {
 	public class GUI
 	{
-		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
+		public static Matrix4x4 matrix { get; set; }
 	}
 }

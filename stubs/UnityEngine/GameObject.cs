@@ -8,7 +8,6 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool dontDestroyOnLoad;
 		bool dying;
 		bool selfActive = true;
 
@@ -26,8 +25,6 @@ namespace UnityEngine
 
 		public Transform transform => (Transform)components[0];
 
-		public GameObject gameObject => this;
-
 		// Rendering/physics layer number (0 = Default); kept and copied, nothing reads it here.
 		public int layer { get; set; }
 
@@ -36,7 +33,7 @@ namespace UnityEngine
 		public bool activeInHierarchy => selfActive && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		[Obsolete("GameObject.active is obsolete. Use GameObject.SetActive(), GameObject.activeSelf or GameObject.activeInHierarchy.")]
-		public bool active { get => activeInHierarchy; set => SetActive(value); }
+		public bool active => activeInHierarchy;
 
 		public void SetActive(bool value)
 		{
@@ -44,7 +41,8 @@ namespace UnityEngine
 			ChangeHierarchy(() => selfActive = value);
 		}
 
-		// Runs a change that may alter activeInHierarchy below this object, then wakes/enables or disables what changed (parents first).
+		// Runs a change that may alter activeInHierarchy below this object, then wakes what became active and stops the coroutines
+		// of what became inactive (parents first).
 		internal void ChangeHierarchy(Action change)
 		{
 			var tree = transform.SelfAndDescendants().Select(t => t.gameObject).ToList();
@@ -55,12 +53,12 @@ namespace UnityEngine
 				if (go.destroyed || go.activeInHierarchy == before[i]) continue;
 				foreach (var mb in go.components.OfType<MonoBehaviour>().ToArray()) {
 					if (mb.destroyed || go.activeInHierarchy == before[i]) continue;
-					if (before[i]) mb.HierarchyDeactivated(); else mb.Wake();
+					if (before[i]) mb.StopAllCoroutines(); else mb.Wake();
 				}
 			}
 		}
 
-		// Awake (and OnEnable) for every component of the active objects of a fresh tree.
+		// Awake for every component of the active objects of a fresh tree.
 		internal void WakeTree()
 		{
 			foreach (var t in transform.SelfAndDescendants().ToArray())
@@ -86,13 +84,7 @@ namespace UnityEngine
 
 		public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
 
-		public Component[] GetComponents(Type type) => components.Where(c => !c.destroyed && type.IsInstanceOfType(c)).ToArray();
-
 		public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-
-		public Component GetComponentInChildren(Type type, bool includeInactive = false) =>
-			transform.SelfAndDescendants().Where(t => includeInactive || t.gameObject.activeInHierarchy)
-				.Select(t => t.gameObject.GetComponent(type)).FirstOrDefault(c => c != null);
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
 			transform.SelfAndDescendants().Where(t => includeInactive || t.gameObject.activeInHierarchy)
@@ -107,18 +99,8 @@ namespace UnityEngine
 			return default;
 		}
 
-		// Finds an active object by name, or by a path "a/b" (leading "/" = from a root).
-		public static GameObject Find(string name)
-		{
-			string[] parts = name.TrimStart('/').Split('/');
-			foreach (var go in UnityHost.gameObjects.ToArray()) {
-				if (go.destroyed || !go.activeInHierarchy || go.name != parts[0]) continue;
-				if (name.StartsWith("/") && go.transform.parent != null) continue;
-				var found = parts.Length == 1 ? go.transform : go.transform.Find(string.Join("/", parts.Skip(1)));
-				if (found != null && found.gameObject.activeInHierarchy) return found.gameObject;
-			}
-			return null;
-		}
+		// Finds an active object by name.
+		public static GameObject Find(string name) => UnityHost.gameObjects.FirstOrDefault(go => go.activeInHierarchy && go.name == name);
 
 		// Calls the method of that name (public or not, no parameter or one) on every MonoBehaviour of this object; inactive objects get nothing.
 		public void SendMessage(string methodName, object value = null)
@@ -136,11 +118,10 @@ namespace UnityEngine
 			dying = true;
 			var tree = transform.SelfAndDescendants().Select(t => t.gameObject).ToList();
 			foreach (var go in tree)
-				foreach (var mb in go.components.OfType<MonoBehaviour>().ToArray())
-					if (go.activeInHierarchy) mb.HierarchyDeactivated();
-			foreach (var go in tree)
-				foreach (var mb in go.components.OfType<MonoBehaviour>().ToArray())
+				foreach (var mb in go.components.OfType<MonoBehaviour>().ToArray()) {
+					mb.StopAllCoroutines();
 					if (mb.awoken && !mb.destroyed) UnityHost.Call(mb, "OnDestroy");
+				}
 			foreach (var go in tree) {
 				foreach (var c in go.components) c.destroyed = true;
 				go.destroyed = true;

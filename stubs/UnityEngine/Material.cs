@@ -19,7 +19,5 @@ namespace UnityEngine
 		public Texture mainTexture { get; set; }
 
 		public void SetVector(string name, Vector4 value) => vectors[name] = value;
-
-		public Vector4 GetVector(string name) => vectors.TryGetValue(name, out var v) ? v : Vector4.zero;
 	}
 }

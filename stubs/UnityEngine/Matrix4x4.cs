@@ -7,14 +7,7 @@ namespace UnityEngine
 		Quaternion turn;
 		Vector3 scale;
 
-		public static Matrix4x4 identity => TRS(Vector3.zero, Quaternion.identity, Vector3.one);
-
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s) => new Matrix4x4 { translation = pos, turn = q, scale = s };
-
-		public Vector3 GetPosition() => translation;
-		public Quaternion rotation => turn;
-		public Vector3 lossyScale => scale;
-		public bool isIdentity => translation == Vector3.zero && turn == Quaternion.identity && scale == Vector3.one;
 
 		public override string ToString() => "TRS(" + translation + ", " + turn + ", " + scale + ")";
 	}

@@ -9,16 +9,10 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		static int nextId;
 		internal bool destroyed;
-		int instanceId = ++nextId;
 		string objectName = "";
 
 		public virtual string name { get => objectName; set => objectName = value; }
-
-		public int GetInstanceID() => instanceId;
-
-		public override string ToString() => name + " (" + GetType().FullName + ")";
 
 		static bool IsNull(Object o) => (object)o == null || o.destroyed;
 
@@ -31,15 +25,13 @@ namespace UnityEngine
 
 		public static bool operator !=(Object a, Object b) => !(a == b);
 
-		public static implicit operator bool(Object exists) => !IsNull(exists);
-
 		public override bool Equals(object other)
 		{
 			if (other != null && !(other is Object)) return false;
 			return this == (Object)other;
 		}
 
-		public override int GetHashCode() => instanceId;
+		public override int GetHashCode() => base.GetHashCode();
 
 		// Unity destroys at the end of the frame; here the object is destroyed at once (it compares equal to null right after the call).
 		public static void Destroy(Object obj)
@@ -50,24 +42,13 @@ namespace UnityEngine
 			else obj.destroyed = true;
 		}
 
-		public static void DestroyImmediate(Object obj) => Destroy(obj);
+		// No scenes are loaded or unloaded in the stand-in: objects live until destroyed or UnityHost.Reset anyway.
+		public static void DontDestroyOnLoad(Object target) { }
 
-		// No scenes are loaded or unloaded in the stand-in: objects live until destroyed or UnityHost.Reset, so only the mark is kept.
-		public static void DontDestroyOnLoad(Object target)
-		{
-			if (target is Component c) target = c.gameObject;
-			if (target is GameObject go) go.dontDestroyOnLoad = true;
-		}
-
-		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false, null, null);
+		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null);
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-			(T)Clone(original, null, false, position, rotation);
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false, null, null);
-
-		public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object =>
-			(T)Clone(original, parent, instantiateInWorldSpace, null, null);
+			(T)Clone(original, position);
 
 		// As in Unity, the array is of the asked type, so callers may cast it (T[]).
 		public static Object[] FindObjectsOfType(Type type)
@@ -96,33 +77,17 @@ namespace UnityEngine
 
 		// ---- Instantiate: copy the tree, point the copies' references into the tree at the copies, wake the copy ----
 
-		static Object Clone(Object original, Transform parent, bool worldStays, Vector3? position, Quaternion? rotation)
+		static Object Clone(Object original, Vector3? position)
 		{
 			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
-			if (source == null) {
-				var plain = (Object)original.MemberwiseClone();
-				plain.instanceId = ++nextId;
-				plain.name = original.name + "(Clone)";
-				return plain;
-			}
+			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			var copies = new List<Component>();
 			GameObject root = CopyTree(source, map, copies);
 			root.name = source.name + "(Clone)";
 			foreach (var c in copies) RemapFields(c, map);
-			// Without a parent the copy stands where the original stands in the world; under a parent it keeps the local values unless asked.
-			if (parent == null || worldStays) {
-				Vector3 world = source.transform.position;
-				Quaternion worldRotation = source.transform.rotation;
-				root.transform.SetParentRaw(parent);
-				root.transform.position = world;
-				root.transform.rotation = worldRotation;
-			} else {
-				root.transform.SetParentRaw(parent);
-			}
-			if (position.HasValue) root.transform.position = position.Value;
-			if (rotation.HasValue) root.transform.rotation = rotation.Value;
+			// The copy is a root object standing where the original stands in the world, unless given a place (transforms keep no rotation).
+			root.transform.position = position ?? source.transform.position;
 			if (root.activeInHierarchy) root.WakeTree();
 			return map[original];
 		}
@@ -135,13 +100,11 @@ namespace UnityEngine
 			map[source] = copy;
 			Transform st = source.transform, ct = copy.transform;
 			ct.localPosition = st.localPosition;
-			ct.localRotation = st.localRotation;
 			ct.localScale = st.localScale;
 			map[st] = ct;
 			foreach (var c in source.components) {
 				if (c is Transform || c.destroyed) continue;
 				var cc = (Component)c.MemberwiseClone();
-				cc.instanceId = ++nextId;
 				cc.ResetForCopy(copy);
 				copy.components.Add(cc);
 				map[c] = cc;

@@ -1,9 +1,9 @@
-// Stand-in for UnityEngine.Quaternion (Unity engine): a rotation; identity, Euler (Unity's Z-X-Y order), product, inverse.
+// Stand-in for UnityEngine.Quaternion (Unity engine): a rotation; identity, Euler (Unity's Z-X-Y order), product.
 using System;
 
 namespace UnityEngine
 {
-	public struct Quaternion : IEquatable<Quaternion>
+	public struct Quaternion
 	{
 		public float x, y, z, w;
 
@@ -14,8 +14,6 @@ namespace UnityEngine
 		// Rotates z degrees around z, then x around x, then y around y (Unity's order).
 		public static Quaternion Euler(float x, float y, float z) => AngleAxis(y, 1) * AngleAxis(x, 0) * AngleAxis(z, 2);
 
-		public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
-
 		static Quaternion AngleAxis(float degrees, int axis)
 		{
 			double half = degrees * Math.PI / 360.0;
@@ -23,20 +21,12 @@ namespace UnityEngine
 			return new Quaternion(axis == 0 ? s : 0, axis == 1 ? s : 0, axis == 2 ? s : 0, c);
 		}
 
-		public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
-
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
 			a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
 			a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x,
 			a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
 
-		public static bool operator ==(Quaternion a, Quaternion b) => Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w) > 1f - 1e-6f;
-		public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
-
-		public bool Equals(Quaternion other) => x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);
-		public override bool Equals(object other) => other is Quaternion q && Equals(q);
-		public override int GetHashCode() => HashCode.Combine(x, y, z, w);
 		public override string ToString() => FormattableString.Invariant($"({x:F5}, {y:F5}, {z:F5}, {w:F5})");
 	}
 }

@@ -3,7 +3,5 @@ namespace UnityEngine
 {
 	public struct RaycastHit
 	{
-		public Vector3 point { get; set; }
-		public float distance { get; set; }
 	}
 }

@@ -7,8 +7,6 @@ namespace UnityEngine
 		Material current;
 		bool ownInstance;
 
-		public bool enabled { get; set; } = true;
-
 		public Material material {
 			get {
 				if (!ownInstance) {
@@ -16,10 +14,6 @@ namespace UnityEngine
 					ownInstance = true;
 				}
 				return current;
-			}
-			set {
-				current = value;
-				ownInstance = true;
 			}
 		}
 

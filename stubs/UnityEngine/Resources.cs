@@ -24,17 +24,11 @@ namespace UnityEngine
 				.FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Path.GetFileName(full)
 					&& textExtensions.Contains(Path.GetExtension(f).ToLowerInvariant()));
 			if (file == null) return null;
-			var asset = new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(full) };
+			var asset = new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(full) };
 			loaded[path] = asset;
 			return asset;
 		}
 
 		public static T Load<T>(string path) where T : Object => Load(path) as T;
-
-		public static Object Load(string path, Type systemTypeInstance)
-		{
-			Object o = Load(path);
-			return systemTypeInstance.IsInstanceOfType(o) ? o : null;
-		}
 	}
 }

@@ -1,21 +1,10 @@
-// Stand-in for UnityEngine.TextAsset (Unity engine): a text/binary file loaded by Resources.Load.
-using System.Text;
-
+// Stand-in for UnityEngine.TextAsset (Unity engine): a text file loaded by Resources.Load.
 namespace UnityEngine
 {
 	public class TextAsset : Object
 	{
-		readonly byte[] data;
+		internal TextAsset(string text) => this.text = text;
 
-		public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text ?? "")) { }
-
-		internal TextAsset(byte[] data) => this.data = data;
-
-		public byte[] bytes => (byte[])data.Clone();
-
-		// UTF-8 text without the byte order mark.
-		public string text => new UTF8Encoding(false).GetString(data).TrimStart('\uFEFF');
-
-		public override string ToString() => text;
+		public string text { get; }
 	}
 }

@@ -4,43 +4,27 @@ namespace UnityEngine
 	public sealed class Texture2D : Texture
 	{
 		readonly Color[] pixels;
-		readonly int w, h;
 
 		public Texture2D(int width, int height)
 		{
-			w = width;
-			h = height;
+			this.width = width;
+			this.height = height;
 			pixels = new Color[width * height];
 		}
 
-		public override int width { get => w; set { } }
-		public override int height { get => h; set { } }
-
-		// Host-side (not Unity API): how many times Apply uploaded the pixels.
-		public int appliedCount { get; private set; }
+		public int width { get; }
+		public int height { get; }
 
 		public void SetPixel(int x, int y, Color color)
 		{
-			if (x >= 0 && y >= 0 && x < w && y < h) pixels[y * w + x] = color;
+			if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = color;
 		}
 
-		public Color GetPixel(int x, int y) => pixels[Wrap(y, h) * w + Wrap(x, w)];
+		public Color GetPixel(int x, int y) => pixels[Wrap(y, height) * width + Wrap(x, width)];
 
-		int Wrap(int i, int size)
-		{
-			switch (wrapMode) {
-			case TextureWrapMode.Repeat: return (i % size + size) % size;
-			case TextureWrapMode.Mirror: {
-				int period = (i % (2 * size) + 2 * size) % (2 * size);
-				return period < size ? period : 2 * size - 1 - period;
-			}
-			case TextureWrapMode.MirrorOnce: return Mathf.Clamp(i < 0 ? -i - 1 : i, 0, size - 1);
-			default: return Mathf.Clamp(i, 0, size - 1);
-			}
-		}
+		int Wrap(int i, int size) => wrapMode == TextureWrapMode.Repeat ? (i % size + size) % size : Mathf.Clamp(i, 0, size - 1);
 
-		public Color[] GetPixels() => (Color[])pixels.Clone();
-
-		public void Apply() => appliedCount++;
+		// Uploads the pixels to the GPU in Unity; nothing is rendered here, and GetPixel reads the pixels as set.
+		public void Apply() { }
 	}
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float unscaledTime => (float)unscaledClock;
 		public static float unscaledDeltaTime { get; internal set; }
-		public static float realtimeSinceStartup => (float)unscaledClock;
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; internal set; }
 	}

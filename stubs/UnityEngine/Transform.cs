@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Transform (Unity engine): parent/children, sibling order, local and world position (world = parent's position + local), scale, rotation.
+// Stand-in for UnityEngine.Transform (Unity engine): parent/children, sibling order, local and world position (world = parent's position + local), scale; no rotation (nothing reads one).
 using System.Collections;
 using System.Collections.Generic;
 
@@ -11,22 +11,14 @@ namespace UnityEngine
 
 		public Vector3 localPosition { get; set; }
 		public Vector3 localScale { get; set; } = Vector3.one;
-		public Quaternion localRotation { get; set; } = Quaternion.identity;
 
 		internal Transform() { }
 
 		public Transform parent { get => parentTransform; set => SetParent(value, true); }
 
-		public Transform root => parentTransform == null ? this : parentTransform.root;
-
 		public Vector3 position {
 			get => parentTransform == null ? localPosition : parentTransform.position + localPosition;
 			set => localPosition = parentTransform == null ? value : value - parentTransform.position;
-		}
-
-		public Quaternion rotation {
-			get => parentTransform == null ? localRotation : parentTransform.rotation * localRotation;
-			set => localRotation = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value;
 		}
 
 		public int childCount => children.Count;
@@ -35,19 +27,13 @@ namespace UnityEngine
 
 		public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
-		public void SetParent(Transform newParent) => SetParent(newParent, true);
-
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
 			if (newParent == parentTransform) return;
 			gameObject.ChangeHierarchy(() => {
 				Vector3 world = position;
-				Quaternion worldRotation = rotation;
 				SetParentRaw(newParent);
-				if (worldPositionStays) {
-					position = world;
-					rotation = worldRotation;
-				}
+				if (worldPositionStays) position = world;
 			});
 		}
 
@@ -69,30 +55,10 @@ namespace UnityEngine
 			list.Insert(Mathf.Clamp(index, 0, list.Count), this);
 		}
 
-		public void SetAsFirstSibling() => SetSiblingIndex(0);
-
 		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
-		// A direct child by name, or a path "a/b/c" through children.
-		public Transform Find(string name)
-		{
-			Transform current = this;
-			foreach (string part in name.Split('/')) {
-				Transform next = null;
-				foreach (var child in current.children)
-					if (!child.destroyed && child.name == part) { next = child; break; }
-				if (next == null) return null;
-				current = next;
-			}
-			return current;
-		}
-
-		public bool IsChildOf(Transform other)
-		{
-			for (var t = this; t != null; t = t.parentTransform)
-				if (t == other) return true;
-			return false;
-		}
+		// A direct child by name.
+		public Transform Find(string name) => children.Find(child => child.name == name);
 
 		internal IEnumerable<Transform> SelfAndDescendants()
 		{

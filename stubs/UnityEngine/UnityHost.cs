@@ -35,9 +35,7 @@ namespace UnityEngine
 			Time.frameCount = 0;
 			SetScreenSize(1280, 720);
 			platform = RuntimePlatform.WindowsPlayer;
-			GUI.matrix = Matrix4x4.identity;
 			Application.openedURLs.Clear();
-			AndroidJavaObject.calls.Clear();
 			Resources.loaded.Clear();
 			errors.Clear();
 		}
@@ -48,7 +46,7 @@ namespace UnityEngine
 			Screen.height = height;
 		}
 
-		// One frame: time advances, then Start (once, before the first Update), FixedUpdate, Update, coroutines, LateUpdate,
+		// One frame: time advances, then Start (once, before the first Update), FixedUpdate, Update, coroutines,
 		// on the enabled scripts of active objects that existed when the frame began.
 		public static void Frame(float deltaTime = 1f / 60f)
 		{
@@ -70,7 +68,6 @@ namespace UnityEngine
 				if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) c.Stop();
 				else if (c.Ready) c.Step();
 			}
-			foreach (var mb in scripts) if (Runs(mb) && mb.started) Call(mb, "LateUpdate");
 		}
 
 		static bool Runs(MonoBehaviour mb) => !mb.destroyed && mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy;

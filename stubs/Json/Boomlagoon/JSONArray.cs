@@ -9,18 +9,6 @@ namespace Boomlagoon.JSON
 	{
 		private readonly List<JSONValue> values = new List<JSONValue>();
 
-		public JSONArray()
-		{
-		}
-
-		public int Length {
-			get { return values.Count; }
-		}
-
-		public JSONValue this[int index] {
-			get { return values[index]; }
-		}
-
 		public void Add(JSONValue value)
 		{
 			values.Add(value ?? new JSONValue(JSONValueType.Null));
@@ -52,11 +40,6 @@ namespace Boomlagoon.JSON
 				value.Write(writer);
 			}
 			writer.WriteEndArray();
-		}
-
-		public override string ToString()
-		{
-			return JsonText.Write(Write);
 		}
 	}
 }

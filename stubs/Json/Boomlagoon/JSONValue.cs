@@ -166,10 +166,5 @@ namespace Boomlagoon.JSON
 				writer.WriteNumberValue(Number);
 			}
 		}
-
-		public override string ToString()
-		{
-			return JsonText.Write(Write);
-		}
 	}
 }

@@ -11,21 +11,12 @@ namespace Boomlagoon.JSON
 		private readonly List<string> keys = new List<string>();
 		private readonly Dictionary<string, JSONValue> values = new Dictionary<string, JSONValue>();
 
-		public JsonObject()
-		{
-		}
-
 		public void Add(string key, JSONValue value)
 		{
 			if (!values.ContainsKey(key)) {
 				keys.Add(key);
 			}
 			values[key] = value ?? new JSONValue(JSONValueType.Null);
-		}
-
-		public bool ContainsKey(string key)
-		{
-			return values.ContainsKey(key);
 		}
 
 		private JSONValue Find(string key, JSONValueType type)

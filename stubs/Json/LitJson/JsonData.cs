@@ -1,9 +1,6 @@
 // Stand-in for LitJson.JsonData (LitJson): a parsed JSON node (object, array, string, number, boolean); made by JsonMapper.ToObject(string) through System.Text.Json.
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Text;
-using System.Text.Encodings.Web;
 using System.Text.Json;
 
 namespace LitJson
@@ -79,15 +76,7 @@ namespace LitJson
 		/// <summary>A string node's value; JSON text for any other node.</summary>
 		public override string ToString()
 		{
-			if (kind == JsonValueKind.String) {
-				return text;
-			}
-			using (var stream = new MemoryStream()) {
-				using (var writer = new Utf8JsonWriter(stream, new JsonWriterOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping })) {
-					Write(writer);
-				}
-				return Encoding.UTF8.GetString(stream.ToArray());
-			}
+			return kind == JsonValueKind.String ? text : JsonText.Write(Write);
 		}
 
 		private static void Write(Utf8JsonWriter writer, JsonData data)
