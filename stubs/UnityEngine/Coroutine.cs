@@ -13,7 +13,6 @@ namespace UnityEngine
 		internal bool done;
 		int resumeFrame;
 		double resumeTime;
-		Coroutine awaited;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
 		{
@@ -22,7 +21,7 @@ namespace UnityEngine
 			stack.Push(routine);
 		}
 
-		internal bool Ready => !done && Time.frameCount >= resumeFrame && Time.clock >= resumeTime && (awaited == null || awaited.done);
+		internal bool Ready => !done && Time.frameCount >= resumeFrame && Time.clock >= resumeTime;
 
 		internal void Stop()
 		{
@@ -33,7 +32,6 @@ namespace UnityEngine
 		// Runs until the routine yields something to wait for, or ends. A yielded IEnumerator runs first, inside this routine.
 		internal void Step()
 		{
-			awaited = null;
 			while (!done) {
 				IEnumerator top = stack.Peek();
 				bool moved;
@@ -54,10 +52,6 @@ namespace UnityEngine
 				case IEnumerator nested:
 					stack.Push(nested);
 					continue;
-				case Coroutine other:
-					if (other.done) continue;
-					awaited = other;
-					return;
 				case WaitForSeconds wait:
 					resumeTime = Time.clock + wait.seconds;
 					resumeFrame = Time.frameCount + 1;

@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.Resources (Unity engine): loads files from the output's Resources folder as TextAssets; prefabs can't be loaded (null).
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
@@ -8,15 +7,14 @@ namespace UnityEngine
 {
 	public sealed class Resources
 	{
-		static readonly string[] textExtensions = { ".txt", ".json", ".bytes", ".csv", ".xml", ".html", ".htm", ".yaml", ".fnt" };
-		internal static readonly Dictionary<string, TextAsset> loaded = new Dictionary<string, TextAsset>();
+		// The text files the game ships (Unity reads more kinds as TextAssets).
+		static readonly string[] textExtensions = { ".txt", ".json" };
 
 		public static string folder => Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		// path is relative to Resources, with '/' and without extension, as in Unity.
 		public static Object Load(string path)
 		{
-			if (loaded.TryGetValue(path, out var cached) && cached != null) return cached;
 			string full = Path.Combine(folder, path.Replace('/', Path.DirectorySeparatorChar));
 			string dir = Path.GetDirectoryName(full);
 			if (!Directory.Exists(dir)) return null;
@@ -24,9 +22,7 @@ namespace UnityEngine
 				.FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Path.GetFileName(full)
 					&& textExtensions.Contains(Path.GetExtension(f).ToLowerInvariant()));
 			if (file == null) return null;
-			var asset = new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(full) };
-			loaded[path] = asset;
-			return asset;
+			return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(full) };
 		}
 
 		public static T Load<T>(string path) where T : Object => Load(path) as T;

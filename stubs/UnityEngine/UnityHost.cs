@@ -36,7 +36,6 @@ namespace UnityEngine
 			SetScreenSize(1280, 720);
 			platform = RuntimePlatform.WindowsPlayer;
 			Application.openedURLs.Clear();
-			Resources.loaded.Clear();
 			errors.Clear();
 		}
 
