@@ -1,7 +1,6 @@
 // Stand-in for NGUI's Localization: English strings by key, read once from Resources/Localization.txt
-// (CSV: a `KEY,English` header line, then `key,value` lines; "quoted" values may hold commas and "" for a quote; \n is a newline).
+// (a `KEY,English` header line, then `key,value` lines; the value is the rest of the line, commas included).
 using System.Collections.Generic;
-using System.Text;
 using UnityEngine;
 
 public static class Localization {
@@ -22,48 +21,12 @@ public static class Localization {
 		TextAsset asset = Resources.Load("Localization") as TextAsset;
 		if (asset == null) return new Dictionary<string, string>();
 		Dictionary<string, string> dictionary = new Dictionary<string, string>();
-		List<List<string>> rows = ReadCsv(asset.text);
-		for (int i = 1; i < rows.Count; ++i) {
-			List<string> row = rows[i];
-			if (row.Count < 2 || string.IsNullOrEmpty(row[0])) continue;
-			dictionary[row[0]] = row[1].Replace("\\n", "\n");
+		string[] lines = asset.text.Split('\n');
+		for (int i = 1; i < lines.Length; ++i) {
+			int comma = lines[i].IndexOf(',');
+			if (comma > 0) dictionary[lines[i].Substring(0, comma)] = lines[i].Substring(comma + 1).TrimEnd('\r');
 		}
 		mDictionary = dictionary;
 		return mDictionary;
-	}
-
-	static List<List<string>> ReadCsv(string text) {
-		List<List<string>> rows = new List<List<string>>();
-		List<string> row = new List<string>();
-		StringBuilder field = new StringBuilder();
-		bool quoted = false;
-		for (int i = 0; i < text.Length; ++i) {
-			char c = text[i];
-			if (quoted) {
-				if (c != '"') field.Append(c);
-				else if (i + 1 < text.Length && text[i + 1] == '"') {
-					field.Append('"');
-					++i;
-				} else quoted = false;
-			} else if (c == '"') {
-				quoted = true;
-			} else if (c == ',') {
-				row.Add(field.ToString());
-				field.Length = 0;
-			} else if (c == '\n' || c == '\r') {
-				if (c == '\r' && i + 1 < text.Length && text[i + 1] == '\n') ++i;
-				row.Add(field.ToString());
-				field.Length = 0;
-				rows.Add(row);
-				row = new List<string>();
-			} else {
-				field.Append(c);
-			}
-		}
-		if (field.Length > 0 || row.Count > 0) {
-			row.Add(field.ToString());
-			rows.Add(row);
-		}
-		return rows;
 	}
 }
