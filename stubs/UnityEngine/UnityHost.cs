@@ -1,7 +1,6 @@
 // Not a Unity class: the host side of the Unity stand-in. Unity's player loop is replaced by Frame/RunFrames/RunSeconds, which only
 // the host (example, tests) calls; it also keeps the registry of live objects and running coroutines, and resets everything between runs.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -94,12 +93,11 @@ namespace UnityEngine
 			return methods[key] = found;
 		}
 
-		// Calls a message such as Awake/Start/Update if the script defines it; an IEnumerator result runs as a coroutine (IEnumerator Start()).
+		// Calls a message such as Awake/Start/Update if the script defines it.
 		internal static void Call(MonoBehaviour mb, string name)
 		{
 			MethodInfo m = FindMethod(mb.GetType(), name, 0);
-			if (m == null) return;
-			if (Invoke(mb, m, null) is IEnumerator routine && !mb.destroyed) mb.StartCoroutine(routine);
+			if (m != null) Invoke(mb, m, null);
 		}
 
 		// SendMessage's delivery: a method with one parameter takes the value, one without takes nothing. False if the script has neither.
@@ -112,16 +110,15 @@ namespace UnityEngine
 			return true;
 		}
 
-		static object Invoke(MonoBehaviour mb, MethodInfo m, object[] args)
+		static void Invoke(MonoBehaviour mb, MethodInfo m, object[] args)
 		{
 			try {
-				return m.Invoke(mb, args);
+				m.Invoke(mb, args);
 			} catch (TargetInvocationException e) {
 				Debug.LogException(e.InnerException);
 			} catch (ArgumentException e) {
 				Debug.LogException(e);
 			}
-			return null;
 		}
 	}
 }
