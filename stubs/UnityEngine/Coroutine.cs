@@ -8,23 +8,20 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal readonly MonoBehaviour owner;
-		internal readonly IEnumerator routine;
 		internal readonly string methodName;
 		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
 		int resumeFrame;
 		double resumeTime;
-		Coroutine awaited;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
 		{
 			this.owner = owner;
-			this.routine = routine;
 			this.methodName = methodName;
 			stack.Push(routine);
 		}
 
-		internal bool Ready => !done && Time.frameCount >= resumeFrame && Time.clock >= resumeTime && (awaited == null || awaited.done);
+		internal bool Ready => !done && Time.frameCount >= resumeFrame && Time.clock >= resumeTime;
 
 		internal void Stop()
 		{
@@ -35,7 +32,6 @@ namespace UnityEngine
 		// Runs until the routine yields something to wait for, or ends. A yielded IEnumerator runs first, inside this routine.
 		internal void Step()
 		{
-			awaited = null;
 			while (!done) {
 				IEnumerator top = stack.Peek();
 				bool moved;
@@ -56,10 +52,6 @@ namespace UnityEngine
 				case IEnumerator nested:
 					stack.Push(nested);
 					continue;
-				case Coroutine other:
-					if (other.done) continue;
-					awaited = other;
-					return;
 				case WaitForSeconds wait:
 					resumeTime = Time.clock + wait.seconds;
 					resumeFrame = Time.frameCount + 1;

@@ -1,7 +1,6 @@
 // Not a Unity class: the host side of the Unity stand-in. Unity's player loop is replaced by Frame/RunFrames/RunSeconds, which only
 // the host (example, tests) calls; it also keeps the registry of live objects and running coroutines, and resets everything between runs.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -35,10 +34,7 @@ namespace UnityEngine
 			Time.frameCount = 0;
 			SetScreenSize(1280, 720);
 			platform = RuntimePlatform.WindowsPlayer;
-			GUI.matrix = Matrix4x4.identity;
 			Application.openedURLs.Clear();
-			AndroidJavaObject.calls.Clear();
-			Resources.loaded.Clear();
 			errors.Clear();
 		}
 
@@ -48,7 +44,7 @@ namespace UnityEngine
 			Screen.height = height;
 		}
 
-		// One frame: time advances, then Start (once, before the first Update), FixedUpdate, Update, coroutines, LateUpdate,
+		// One frame: time advances, then Start (once, before the first Update), FixedUpdate, Update, coroutines,
 		// on the enabled scripts of active objects that existed when the frame began.
 		public static void Frame(float deltaTime = 1f / 60f)
 		{
@@ -70,7 +66,6 @@ namespace UnityEngine
 				if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) c.Stop();
 				else if (c.Ready) c.Step();
 			}
-			foreach (var mb in scripts) if (Runs(mb) && mb.started) Call(mb, "LateUpdate");
 		}
 
 		static bool Runs(MonoBehaviour mb) => !mb.destroyed && mb.awoken && mb.enabled && mb.gameObject.activeInHierarchy;
@@ -98,12 +93,11 @@ namespace UnityEngine
 			return methods[key] = found;
 		}
 
-		// Calls a message such as Awake/Start/Update if the script defines it; an IEnumerator result runs as a coroutine (IEnumerator Start()).
+		// Calls a message such as Awake/Start/Update if the script defines it.
 		internal static void Call(MonoBehaviour mb, string name)
 		{
 			MethodInfo m = FindMethod(mb.GetType(), name, 0);
-			if (m == null) return;
-			if (Invoke(mb, m, null) is IEnumerator routine && !mb.destroyed) mb.StartCoroutine(routine);
+			if (m != null) Invoke(mb, m, null);
 		}
 
 		// SendMessage's delivery: a method with one parameter takes the value, one without takes nothing. False if the script has neither.
@@ -116,16 +110,15 @@ namespace UnityEngine
 			return true;
 		}
 
-		static object Invoke(MonoBehaviour mb, MethodInfo m, object[] args)
+		static void Invoke(MonoBehaviour mb, MethodInfo m, object[] args)
 		{
 			try {
-				return m.Invoke(mb, args);
+				m.Invoke(mb, args);
 			} catch (TargetInvocationException e) {
 				Debug.LogException(e.InnerException);
 			} catch (ArgumentException e) {
 				Debug.LogException(e);
 			}
-			return null;
 		}
 	}
 }
