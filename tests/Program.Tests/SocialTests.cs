@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -110,16 +109,13 @@ public class SocialTests
 	}
 
 	[Theory]
-	[InlineData("Stars", false)]
-	[InlineData("Keys", true)]
-	public void KeyGiftResponseOpensOnlyWhenTheMaxUnlockedLevelNeedsKeys(string requirement, bool opens)
+	[InlineData(1, true)]
+	[InlineData(2, false)]
+	public void KeyGiftResponseOpensOnlyWhenTheMaxUnlockedLevelNeedsKeys(int completedLevels, bool opens)
 	{
-		string folder = Path.Combine(Resources.folder, "Levels", "Update");
-		Directory.CreateDirectory(folder);
-		File.WriteAllText(Path.Combine(folder, "0.json"),
-			"{\"levelParameters\":{\"campaign\":\"Update\"},\"requirements\":{\"type\":\"" + requirement + "\",\"amount\":2}}");
 		Boot("Ann");
-		The.campaignSetup.campaigns = new List<Campaign> { Campaign.Update };
+		for (int index = 0; index < completedLevels; index++)
+			((Progress)The.progress).GetLevel(Campaign.FirstCampaign, index, true).completed = true;
 		var key = new GiftResponse { id = 1, uid = "Ann", type = GiftType.UNLOCK_ACCEPTED };
 
 		GuiBase.GiftResponsePopups(key, new List<GiftResponse> { key }, null);
