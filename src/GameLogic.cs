@@ -64,7 +64,7 @@ public class GameLogic : GameLogicAbstract
                 var config = level.rows[row].cells[column];
                 if (!config.isAvalable)
                     continue;
-                var cell = board[row, column] = new Cell {row = row, column = column, cellConfig = config};
+                var cell = board[row, column] = new Cell {row = row, column = column, cellConfig = config, cage = config.cage};
                 cells.Add(cell);
                 cell.AddNormalCandy(config.startColor);
                 if (config.cellKind == CellKind.MovingJelly)
@@ -146,8 +146,8 @@ public class GameLogic : GameLogicAbstract
     {
         if (!IsReady() || gameEnded || spellKind != SpellKind.Shuffle)
             return false;
-        StartCoroutine(Shuffle(ShuffleReason.Booster));
         tutorial.CheckNextOnBoosterCast(spellKind);
+        StartCoroutine(Shuffle(ShuffleReason.Booster));
         return true;
     }
 

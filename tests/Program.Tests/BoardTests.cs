@@ -59,6 +59,20 @@ public class BoardTests
 	}
 
 	[Fact]
+	public void ACagedCellKeepsItsCandyAndNoJellySpreadsIntoIt()
+	{
+		var logic = Game.LoadLevel(Game.Level("", "R* V# G V V", ". O Y O B", "G B O Y G"));
+
+		Assert.False(Game.Swap(0, 1, 0, 2));
+		Assert.True(Game.Swap(1, 2, 2, 2));
+
+		Assert.Equal(1, logic.moves);
+		Assert.NotNull(logic.GetCell(0, 0).movingJelly);
+		Assert.Null(logic.GetCell(1, 0).movingJelly);
+		Assert.Empty(UnityHost.errors);
+	}
+
+	[Fact]
 	public void ABoardWithoutMovesShufflesIntoOneWithAMoveByEitherStrategy()
 	{
 		foreach (var keys in new[] {"", "\"shuffleStrategy\":\"Spiral\","})

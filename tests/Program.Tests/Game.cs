@@ -3,7 +3,7 @@ using UnityEngine;
 
 // Boots the game as the example does and plays levels written as rows of words: a word a cell, its first letter the candy's
 // colour (G R Y V O B, '?' any), then '*' a moving jelly (lives after that), '~' a water source, '|' a wall on its right,
-// '_' a wall below it; '.' no cell.
+// '_' a wall below it, '#' a cage; '.' no cell.
 public static class Game
 {
 	public static void Boot()
@@ -46,7 +46,7 @@ public static class Game
 		return "{\"isAvalable\":true,\"startColor\":\"" + (color > 0 ? ((ColorKind) color).ToString() : "") + "\""
 			+ (word.Contains('*') ? ",\"cellKind\":\"MovingJelly\",\"lives\":" + (lives == "" ? "0" : lives) : "")
 			+ (word.Contains('~') ? ",\"startItem\":\"WaterSource\"" : "") + (word.Contains('|') ? ",\"wall\":true" : "")
-			+ (word.Contains('_') ? ",\"wallHorizontal\":true" : "") + "}";
+			+ (word.Contains('_') ? ",\"wallHorizontal\":true" : "") + (word.Contains('#') ? ",\"cage\":true" : "") + "}";
 	}
 
 	public static bool Swap(int row1, int column1, int row2, int column2)

@@ -79,4 +79,20 @@ public class WaterTutorialTests
 		Assert.True(other.enabled);
 		Assert.Empty(UnityHost.errors);
 	}
+
+	[Fact]
+	public void ALastBoosterStepFreesTheBoardBeforeTheBoosterShuffles()
+	{
+		var logic = Game.LoadLevel(Game.Level("\"tutorial\":[" + Step("BoosterTutorial", "Shuffle!", "0,0") + "],",
+			"R G R B", "G R V Y", "B Y B O", "Y O Y V"));
+		var candies = logic.cells.Skip(1).Select(cell => cell.candy).ToList();
+
+		BoosterPanel.GetBoosterButton(SpellKind.Shuffle).SendMessage("OnClick");
+		UnityHost.RunSeconds(3);
+
+		Assert.False(logic.tutorial.IsActive());
+		Assert.Equal(2, logic.hint.Count);
+		Assert.NotEqual(candies, logic.cells.Skip(1).Select(cell => cell.candy));
+		Assert.Empty(UnityHost.errors);
+	}
 }
