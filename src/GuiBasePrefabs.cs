@@ -20,11 +20,16 @@ public class GuiBasePrefabs : MonoBehaviour {
 	public Texture2D screenshot;
 
 	private GameObject blockedScreen;
+	private bool banned;
 
-	// The GUI scene object from its plainest prefab. The prefabs wait as templates under an inactive holder, so that
-	// only their copies live; a house ad's copy is a VgInterstitialNGUI.
+	// The GUI scene object from its plainest prefab. The UI root holds its camera. The prefabs wait as templates under
+	// an inactive holder, so that only their copies live; a house ad's copy is a VgInterstitialNGUI; a floating text
+	// has a colour for each candy colour, by its number (white for none).
 	public static GuiBasePrefabs Create() {
 		GuiBasePrefabs gui = PlainPrefab.Create(typeof(GuiBasePrefabs), null) as GuiBasePrefabs;
+		NGUITools.AddChild(gui.uiRoot2D.gameObject).AddComponent<Camera>();
+		gui.floatingTextPrefab.colors = new[] { Color.white, new Color(0f, 1f, 0f, 1f), new Color(1f, 0f, 0f, 1f),
+			new Color(1f, 1f, 0f, 1f), new Color(0.5f, 0f, 1f, 1f), new Color(1f, 0.5f, 0f, 1f), new Color(0f, 0f, 1f, 1f) };
 		GameObject templates = NGUITools.AddChild(gui.gameObject);
 		templates.SetActive(false);
 		foreach (GameObject prefab in new[] { gui.floatingTextPrefab.gameObject, gui.floatingTextRedPrefab.gameObject,
@@ -57,7 +62,7 @@ public class GuiBasePrefabs : MonoBehaviour {
 	}
 
 	public void SetUnBlockedScreen() {
-		if (blockedScreen != null) {
+		if (blockedScreen != null && !banned) {
 			NGUITools.SetActiveSelf(blockedScreen, false);
 		}
 	}
@@ -66,6 +71,7 @@ public class GuiBasePrefabs : MonoBehaviour {
 	public void SetBanScreen() {
 		SetBlockedScreen();
 		blockedScreen.name = "BanScreen";
+		banned = true;
 	}
 
 	// The screen as it is now, kept for sharing.

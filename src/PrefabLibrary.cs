@@ -25,7 +25,7 @@ public static class PrefabLibrary {
 	}
 
 	// What the prefabs hold beyond their fields' blank objects: the rate popup's five stars (each lit or not,
-	// a tap calls StarTapped with it), the pause popup's unit picture's tween.
+	// a tap calls StarTapped with it), the pause popup's unit picture's tween, the tutorial popup's two blank pages.
 	private static void Furnish(IngamePopup popup) {
 		RateGamePopup rate = popup as RateGamePopup;
 		if (rate != null) {
@@ -43,6 +43,11 @@ public static class PrefabLibrary {
 		LevelPausePopup pause = popup as LevelPausePopup;
 		if (pause != null) {
 			pause.unitTexture.gameObject.AddComponent<TweenPosition>().enabled = false;
+		}
+		TutorialPopup tutorial = popup as TutorialPopup;
+		if (tutorial != null) {
+			tutorial.tutorials.Add(NGUITools.AddChild(tutorial.gameObject));
+			tutorial.tutorials.Add(NGUITools.AddChild(tutorial.gameObject));
 		}
 	}
 

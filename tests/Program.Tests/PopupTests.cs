@@ -249,7 +249,6 @@ public class PopupTests
 	{
 		Game.Boot();
 		var popup = Popup<TutorialPopup>();
-		popup.tutorials = new List<GameObject> { NGUITools.AddChild(popup.gameObject), NGUITools.AddChild(popup.gameObject) };
 		int closed = 0;
 		TutorialPopup.ShowPopup(() => closed++);
 		Assert.True(popup.tutorials[0].activeSelf);
@@ -352,7 +351,9 @@ public class PopupTests
 		GuiBase.ResetFloatingTextList();
 		var first = GuiBase.SpawnColoredText(new Vector3(10, 20, 0), 5, 0);
 		Assert.Equal("5", first.label.text);
-		Assert.Equal("5 [ffffffaa]x2[-]", GuiBase.SpawnColoredText(Vector3.zero, 5, 0, 2).label.text);
+		var red = GuiBase.SpawnColoredText(Vector3.zero, 5, (int) ColorKind.Red1, 2);
+		Assert.Equal("5 [ffffffaa]x2[-]", red.label.text);
+		Assert.NotEqual(first.label.color, red.label.color);
 		UnityHost.RunSeconds(0.5f);
 		Assert.Equal(10f, first.transform.localPosition.x);
 		Assert.True(first.transform.localPosition.y > 20f);
@@ -387,7 +388,7 @@ public class PopupTests
 	}
 
 	[Fact]
-	public void ResizeFollowsTheScreenAndUIRootAndPositionsConvertBetweenTheCameras()
+	public void ResizeFollowsTheScreenAndUIRootAndPositionsConvertThroughTheGuiCamera()
 	{
 		Game.Boot();
 		UnityHost.SetScreenSize(2560, 2000);
@@ -397,11 +398,9 @@ public class PopupTests
 
 		UnityHost.SetScreenSize(1280, 720);
 		GuiBase.UpdateResizeKoef();
-		new GameObject("Main Camera").AddComponent<Camera>();
-		GuiBase.GuiCamera = NGUITools.AddChild(GuiBase.GetPopupParent()).AddComponent<Camera>();
-		GuiBase.GuiCamera.orthographicSize = 1f;
-		Assert.Equal(new Vector2(0f, 1f), GuiBase.SetPosition(new Vector2(0f, 5f)));
-		Assert.Equal(new Vector2(0f, 5f), GuiBase.FromUIPositionToWorld(new Vector2(0f, 1f)));
+		Assert.Same(GuiBase.UIRoot2D.transform, GuiBase.GuiCamera.transform.parent);
+		Assert.Equal(new Vector2(0f, 5f), GuiBase.SetPosition(new Vector2(0f, 5f)));
+		Assert.Equal(new Vector2(0f, 5f), GuiBase.FromUIPositionToWorld(new Vector2(0f, 5f)));
 		Assert.Equal(new Vector2(0f, 360f), GuiBase.GetUIPositionFromCameraWorldPosition(new Vector2(0f, 5f)));
 		Assert.False(GuiBase.IsOnGuiElement(new Vector3(640f, 360f, 0f)));
 	}
@@ -434,6 +433,8 @@ public class PopupTests
 		GuiBase.SetBanScreen();
 		Assert.True(screen.activeSelf);
 		Assert.Equal("BanScreen", screen.name);
+		GuiBase.SetUnBlockedScreen();
+		Assert.True(screen.activeSelf);
 
 		GuiBase.TakeScreenshot();
 		Assert.Equal(1280, GuiBase.GuiPrefabs.screenshot.width);
@@ -444,7 +445,6 @@ public class PopupTests
 	public void RoundedFlyTakesTheObjectToItsTargetAndThenRunsItsAction()
 	{
 		Game.Boot();
-		new GameObject("Main Camera").AddComponent<Camera>();
 		var star = NGUITools.AddChild(GuiBase.GetPopupParent());
 		int done = 0;
 		GuiBase.TweenRoundedFly(star, 0.5f, new GameObject("Candy").transform, new Vector3(100f, 50f, 0f), () => done++);
@@ -467,7 +467,8 @@ public class PopupTests
 		GuiBase.ShowBigHouseAds();
 		Assert.Single(Object.FindObjectsOfType(typeof(VgInterstitialNGUI)));
 
-		Object.Destroy(ad.gameObject);
+		ad.SendMessage("OnClick");
+		Assert.Null(VgInterstitialNGUI.instance);
 		UnityHost.SetScreenSize(720, 1280);
 		GuiBase.ShowBigHouseAds();
 		Assert.StartsWith("houseAdsPrefabVertical", VgInterstitialNGUI.instance.name);
