@@ -40,6 +40,11 @@ public static class Friends {
 		Send(friends, GiftType.ACCEPT, requestId.ToString());
 	}
 
+	// Asks each friend for a life.
+	public static void AskLives() {
+		Send(GetFriends(), GiftType.GIFT, null);
+	}
+
 	public static void AcceptItemRequest(List<FriendInfo> friends, long requestId) {
 		Send(friends, GiftType.ITEM_RESPONSE, requestId.ToString());
 	}

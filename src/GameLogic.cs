@@ -52,10 +52,12 @@ public class GameLogic : GameLogicAbstract
         The.gameLogicAbstract = this;
     }
 
-    // The board: a cell with a candy for each available cell of the level, a moving jelly where the level puts one.
+    // The level's saved best score; the board: a cell with a candy for each available cell of the level, a moving jelly
+    // where the level puts one.
     void Start()
     {
         var level = The.level;
+        oldScores = ProgressLogic.GetLevelScores(level.levelParameters.campaign, level.levelParameters.index);
         board = new Cell[level.rows.Count, level.numberOfColumns];
         for (var row = 0; row < level.rows.Count; row++)
         {

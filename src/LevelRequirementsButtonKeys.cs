@@ -51,6 +51,11 @@ public class LevelRequirementsButtonKeys : LevelRequirementsButton
         Debug.Log("Total friends with keys:" + Friends.ListFriendsKeys());
         Debug.Log("currentKeys:" + currentKeys + " neededKeys:" + neededKeys + " maxFriends:" + maxFriends);
         NGUITools.SetActive(friendScorePrefab.gameObject, false);
+        foreach (FriendButton friendScore in friendScores)
+        {
+            NGUITools.Destroy(friendScore.gameObject);
+        }
+        friendScores.Clear();
 
         foreach (FriendInfo friendInfo in Friends.ListFriendsKeys())
         {

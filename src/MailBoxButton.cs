@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// One item of the mailbox list.
+// One item of the mailbox list; a tap on it accepts that item.
 public class MailBoxButton : MonoBehaviour {
 	public bool Selected { get; set; }
 
@@ -12,6 +12,10 @@ public class MailBoxButton : MonoBehaviour {
 
 	public MailboxItem GetMailboxItem() {
 		return item;
+	}
+
+	private void OnClick() {
+		GetComponentInParent<MailBoxPopup>().AcceptSingle(this);
 	}
 
 	// Places the button as the index-th row of the list, paddingY apart.

@@ -25,7 +25,8 @@ public static class PrefabLibrary {
 	}
 
 	// What the prefabs hold beyond their fields' blank objects: the rate popup's five stars (each lit or not,
-	// a tap calls StarTapped with it), the pause popup's unit picture's tween, the tutorial popup's two blank pages.
+	// a tap calls StarTapped with it), the pause popup's unit picture's tween, the tutorial popup's two blank pages,
+	// the login popup's Google button.
 	private static void Furnish(IngamePopup popup) {
 		RateGamePopup rate = popup as RateGamePopup;
 		if (rate != null) {
@@ -48,6 +49,10 @@ public static class PrefabLibrary {
 		if (tutorial != null) {
 			tutorial.tutorials.Add(NGUITools.AddChild(tutorial.gameObject));
 			tutorial.tutorials.Add(NGUITools.AddChild(tutorial.gameObject));
+		}
+		LoginPopup login = popup as LoginPopup;
+		if (login != null) {
+			login.loginButtons.googleLoginButton = NGUITools.AddChild(login.loginButtons.gameObject).AddComponent<UIButton>();
 		}
 	}
 

@@ -35,6 +35,7 @@ public class WaitingRubyPopup : IngamePopup, IResourcesListener
     protected override void BeforeClose()
     {
         RemoveResourceListener();
+        popup = null;
     }
 
     public void RemoveResourceListener()

@@ -42,8 +42,11 @@ public static class Wealth {
 		ProgressLogic.Save();
 		if (type == WealthType.RUBIES) {
 			GuiBase.UpdateResourceListeners(ResourceType.Ruby, transaction + ": rubies " + value);
-		} else if (value > old) {
-			IntegrationCallbacks.LiveGained();
+		} else {
+			GuiBase.UpdateResourceListeners(ResourceType.Life, transaction + ": lives " + value);
+			if (value > old) {
+				IntegrationCallbacks.LiveGained();
+			}
 		}
 	}
 }

@@ -229,7 +229,8 @@ public class ProgressTests
 		Assert.Equal("Score 100 points to win the level", widget.nextTargetLabel.text);
 		Assert.Equal("300", widget.star3label.text);
 		Assert.Equal("star-map-2", widget.starIcon.spriteName);
-		Assert.Equal(new[] { "star", "star", "star__disabled" }, new[] { widget.star1.spriteName, widget.star2.spriteName, widget.star3.spriteName });
+		Assert.Equal(new[] { Color.white, Color.white }, new[] { widget.star1.color, widget.star2.color });
+		Assert.NotEqual(Color.white, widget.star3.color);
 
 		level.timeLimit = 90;
 		widget.timeScore = true;
@@ -237,6 +238,23 @@ public class ProgressTests
 		Assert.Equal("1:15", widget.scoreLabel.text);
 		Assert.Equal("1:30", widget.star1label.text);
 		Assert.Empty(UnityHost.errors);
+	}
+
+	[Fact]
+	public void StarsWidgetInAGameShowsTheLevelsSavedBest()
+	{
+		Game.Boot();
+		Play(Campaign.FirstCampaign, 0, 250);
+		var level = (LevelConfig)Level(Campaign.FirstCampaign, 0);
+		The.scenesLogic.LoadLevel(level);
+		UnityHost.Frame();
+		var widget = Widget();
+
+		widget.SetLevelConfig(level, 120);
+
+		Assert.Equal("Best: 250", widget.scoreBestLabel.text);
+		Assert.Equal(Color.white, widget.star2.color);
+		Assert.NotEqual(Color.white, widget.star3.color);
 	}
 
 	[Fact]
@@ -274,12 +292,8 @@ public class ProgressTests
 		Assert.Empty(UnityHost.errors);
 	}
 
-	// The widget's plainest prefab, its stars on an atlas with a disabled star.
 	static StarsWidget Widget()
 	{
-		var widget = (StarsWidget)PlainPrefab.Create(typeof(StarsWidget), null);
-		widget.star1.atlas = new GameObject("Atlas").AddComponent<UIAtlas>();
-		widget.star1.atlas.spriteList.Add(new UISpriteData { name = "star__disabled" });
-		return widget;
+		return (StarsWidget)PlainPrefab.Create(typeof(StarsWidget), null);
 	}
 }

@@ -156,35 +156,58 @@ public class SocialTests
 	}
 
 	[Fact]
-	public void MailboxRefusesALifeWhenLivesAreFull()
+	public void ATapOnAMailboxRowAcceptsThatItemButNoLifeWhenLivesAreFull()
 	{
 		Boot("Ann");
-		Mail(GiftType.LIFE, 1, 0);
+		Mail(GiftType.LIFE, 1, 10);
+		Mail(GiftType.GIFT, 2, 0);
 		MailBoxPopup.ShowPopup();
 		var popup = Popup<MailBoxPopup>();
 
-		popup.AcceptSingle(popup.panel.GetComponentInChildren<MailBoxButton>());
+		popup.panel.GetComponentsInChildren<MailBoxButton>()[0].SendMessage("OnClick");
+		Assert.Equal("2", SentTo("Ann").Single(m => m.type == GiftType.ACCEPT).data);
+		popup.panel.GetComponentInChildren<MailBoxButton>().SendMessage("OnClick");
 		Assert.Equal("Your lives are already full", Popup<SmallItemPopup>().messageLabel.text);
 		Tap(popup.acceptButton);
 		Assert.Equal("Your lives are already full", Popup<ConfirmPopup>().messageLabel.text);
 
-		Assert.Equal(1, The.progress.mailbox.Count());
+		Assert.Equal(1, The.progress.mailbox.GetItems().Single().id);
 		Assert.True(popup.gameObject.activeSelf);
 		Assert.Equal(5, Wealth.Get(WealthType.LIVES));
 	}
 
 	[Fact]
-	public void LifePopupsCloseWhenALifeIsGained()
+	public void TheUnlockPopupListsEachFriendWhoSentAKeyOnce()
 	{
-		Boot();
-		Wealth.Consume(WealthType.LIVES, 1, TransactionType.LifeGift);
+		Boot("Ann");
+		((Progress)The.progress).GetLevel(Campaign.FirstCampaign, 0, true).completed = true;
+		Mail(GiftType.UNLOCK_ACCEPTED, 1, 0);
+		var level = new CampaignLevelIndex(Campaign.FirstCampaign, 1);
+		GuiBase.TryShowDifficultySelectorPopup(level);
+		Popup<LevelUnlockPopup>().Close();
+		GuiBase.TryShowDifficultySelectorPopup(level);
+
+		var keys = Popup<LevelUnlockPopup>().GetComponentInChildren<LevelRequirementsButtonKeys>();
+		Assert.Single(keys.friendListPanel.GetComponentsInChildren<CommonGui.FriendButton>());
+	}
+
+	[Fact]
+	public void LifePopupsShowTheLivesAskFriendsForThemAndCloseWhenALifeIsGained()
+	{
+		Boot("Ann", "Bob");
+		Wealth.Consume(WealthType.LIVES, 2, TransactionType.LifeGift);
 		LifePopup.ShowPopup();
 		LifeAndPremiumPopup.ShowPopup();
 		Assert.True(Open<LifePopup>() && Open<LifeAndPremiumPopup>());
 		Assert.NotNull(Popup<LifePopup>().LivesListener.onTimerEnd);
+		var lives = Popup<LifePopup>().LivesListener.GetComponent<UILabel>();
+		Assert.Equal("3", lives.text);
+		Popup<LifePopup>().askLivesButton.SendMessage("OnClick");
+		Assert.All(new[] { "Ann", "Bob" }, uid => Assert.Equal(GiftType.GIFT, SentTo(uid).Single().type));
 
 		Wealth.Add(WealthType.LIVES, 1, TransactionType.LifeGift);
 
+		Assert.Equal("4", lives.text);
 		Assert.False(Open<LifePopup>() || Open<LifeAndPremiumPopup>());
 		Assert.Empty(UnityHost.errors);
 	}
@@ -197,27 +220,24 @@ public class SocialTests
 		int ran = 0;
 		partner.authDisabled = true;
 		LoginPopup.ShowPopup(() => ran++);
-		partner.authDisabled = false;
-		partner.canLoginWithFb = false;
-		LoginPopup.ShowPopup(() => ran++);
-		Assert.Equal(2, ran);
+		Assert.Equal(1, ran);
 		Assert.False(Open<LoginPopup>());
 
-		partner.canLoginWithFb = true;
-		var buttons = Popup<LoginPopup>().loginButtons;
-		buttons.googleLoginButton = NGUITools.AddChild(buttons.gameObject).AddComponent<UIButton>();
+		partner.authDisabled = false;
+		partner.canLoginWithFb = false;
+		partner.canLoginWithGoogle = true;
 		LoginPopup.ShowPopup(() => ran++);
 		UnityHost.Frame();
 		Assert.True(Open<LoginPopup>());
 		Assert.False(Auth.CanGiftsBeSentNow());
-		Tap(buttons.googleLoginButton);
+		Tap(Popup<LoginPopup>().loginButtons.googleLoginButton);
 
-		Assert.Equal(3, ran);
+		Assert.Equal(2, ran);
 		Assert.False(Open<LoginPopup>());
 		Assert.False(Auth.CanLogin());
 		Assert.True(Auth.CanGiftsBeSentNow());
 		LoginPopup.ShowPopup(() => ran++);
-		Assert.Equal(4, ran);
+		Assert.Equal(3, ran);
 		Assert.Empty(UnityHost.errors);
 	}
 
@@ -236,8 +256,8 @@ public class SocialTests
 		Assert.Equal("Ruby", Popup<SmallItemPopup>().iconSprite.spriteName);
 		Assert.Single(UnityHost.errors);
 
-		Boot();
 		WaitingRubyPopup.ShowPopup();
+		Assert.True(Open<WaitingRubyPopup>());
 		Tap(Popup<WaitingRubyPopup>().BackToShop);
 		Assert.False(Open<WaitingRubyPopup>());
 	}
