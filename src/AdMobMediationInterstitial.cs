@@ -54,7 +54,7 @@ class AdMobMediationInterstitial : AbstractAdsProvider
             Debug.Log ("AdMobMediationInterstitial not ready because of premium");
             return false;
         }
-        return true;
+        return ad.IsLoaded ();
     }
     public override bool IsShowing () {
         return false;

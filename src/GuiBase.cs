@@ -297,9 +297,15 @@ public class GuiBase {
 						LevelConfigAbstract maxUnlockedLevel = ProgressLogic.GetLevelConfig(ProgressLogic.GetMaxUnlockedLevelAndCampaign());
 						LevelRequirements levelRequirements = maxUnlockedLevel.GetRequirements();
 						if (levelRequirements == null){
+							if (onClose != null) {
+								onClose();
+							}
 							return;
 						}
 						if (!levelRequirements.IsKeys()) {
+							if (onClose != null) {
+								onClose();
+							}
 							return;
 						}
 						ReceivedKeyPopup.ShowPopup(giftResponse, currentGifts, GiftType.UNLOCK_ACCEPTED, onClose);

@@ -32,7 +32,7 @@ public class LevelPausePopup : IngamePopup
     private void SetLevel(LevelConfigAbstract level)
     {
         currentLevel = level;
-        missionLabel.text = level.GetShortTargetText();
+        missionLabel.text = level != null ? level.GetShortTargetText() : string.Empty;
 
         if (unitTexture != null && currentLevel != null)
         {

@@ -1,8 +1,8 @@
 using UnityEngine;
 
-// One item of the mailbox list; a tap on it accepts that item.
+// One item of the mailbox list; a tap on it accepts that item. A row starts selected for the popup's accept button.
 public class MailBoxButton : MonoBehaviour {
-	public bool Selected { get; set; }
+	public bool Selected { get; set; } = true;
 
 	private MailboxItem item;
 

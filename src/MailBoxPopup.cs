@@ -72,6 +72,7 @@ public class MailBoxPopup : IngamePopup, IResourcesListener
                 items.Add(button);
             }
             NGUITools.SetActive(noMessagesObject, false);
+            UIUtils.SetEnabled(acceptButton, true);
         }
         else
         {
@@ -102,6 +103,10 @@ public class MailBoxPopup : IngamePopup, IResourcesListener
         foreach (var gift in giftsList)
         {
             var mailItem = gift.GetMailboxItem();
+            if (!gift.Selected)
+            {
+                continue;
+            }
             if (CanAccept(mailItem))
             {
                 The.progress.mailbox.RemoveByMailboxItem(mailItem);

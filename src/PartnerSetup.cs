@@ -1744,6 +1744,6 @@ public class PartnerSetup
 	public void SetPartner(PartnerKind partner)
 	{
 		this.partner = partner;
-		this.currentPartnerConfig = this.partners[partner];
+		this.currentPartnerConfig = this.partners.ContainsKey(partner) ? this.partners[partner] : this.partners[PartnerKind.None];
 	}
 }

@@ -76,7 +76,7 @@ public class ReceivedGiftPopup : IngamePopup
                 }
                 else
                 {
-                    Friends.SendGifts(friendInfos, Close, null);
+                    Friends.SendGifts(new List<FriendInfo>(friendInfos) { friendInfo }, Close, null);
                 }
             });
         }

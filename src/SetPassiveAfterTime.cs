@@ -23,6 +23,12 @@ public class SetPassiveAfterTime : MonoBehaviour
         }
     }
 
+    // Deactivation stops the timer's coroutine, so the next activation starts it anew.
+    private void OnDisable()
+    {
+        timerInMotion = false;
+    }
+
     private IEnumerator Timer()
     {
         yield return new WaitForSeconds(delay);

@@ -37,6 +37,12 @@ public static class ZenmerexHelper
 
     private static IEnumerator ShowAfter (float delay, Action onClose) {
         yield return new WaitForSeconds (delay);
+        if (fullScreenAd == null || !fullScreenAd.IsLoaded ()) {
+            if (onClose != null) {
+                onClose ();
+            }
+            yield break;
+        }
         onFullScreenAdClosed = onClose;
         fullScreenAd.Show ();
     }

@@ -42,7 +42,7 @@ namespace UnityEngine
 		}
 
 		// Runs a change that may alter activeInHierarchy below this object, then wakes what became active and stops the coroutines
-		// of what became inactive (parents first).
+		// of what became inactive, calling OnDisable on its enabled scripts (parents first).
 		internal void ChangeHierarchy(Action change)
 		{
 			var tree = transform.SelfAndDescendants().Select(t => t.gameObject).ToList();
@@ -53,7 +53,11 @@ namespace UnityEngine
 				if (go.destroyed || go.activeInHierarchy == before[i]) continue;
 				foreach (var mb in go.components.OfType<MonoBehaviour>().ToArray()) {
 					if (mb.destroyed || go.activeInHierarchy == before[i]) continue;
-					if (before[i]) mb.StopAllCoroutines(); else mb.Wake();
+					if (!before[i]) mb.Wake();
+					else {
+						mb.StopAllCoroutines();
+						if (mb.enabled) UnityHost.Call(mb, "OnDisable");
+					}
 				}
 			}
 		}

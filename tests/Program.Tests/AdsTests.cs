@@ -68,6 +68,12 @@ public class AdsTests
 		UnityHost.RunSeconds(1.1f);
 		Assert.True(mediation);
 		Assert.True(interstitial);
+
+		bool closed = false;
+		ZenmerexHelper.ShowFullscreenAd(0, null);
+		ZenmerexHelper.ShowFullscreenAd(0, () => closed = true);
+		UnityHost.Frame();
+		Assert.True(closed);
 		Assert.Empty(UnityHost.errors);
 	}
 

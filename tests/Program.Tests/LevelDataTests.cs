@@ -66,6 +66,9 @@ public class LevelDataTests
 		var price = partnerSetup.currentPartnerConfig.prices[PurchaseKind.purchase_30_rubies];
 		Assert.Equal(30, price.amount);
 		Assert.Equal(3f, price.price);
+
+		GlobalSetup.projectConfig = ProjectConfig.DeserializeJson(JsonObject.Parse("{}"));
+		Assert.Equal(PartnerKind.Nopay, new PartnerSetup().partner);
 	}
 
 	[Fact]

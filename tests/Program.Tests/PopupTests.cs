@@ -153,6 +153,8 @@ public class PopupTests
 		LevelPausePopup.ShowPopup(level);
 		LevelPausePopup.CloseInstance();
 		Assert.False(popup.gameObject.activeSelf);
+		LevelPausePopup.ShowPopup(null);
+		Assert.True(popup.gameObject.activeSelf);
 		Assert.Empty(UnityHost.errors);
 	}
 
@@ -509,6 +511,13 @@ public class PopupTests
 		UnityHost.RunSeconds(0.45f);
 		Assert.True(hint.activeSelf);
 		UnityHost.RunSeconds(0.1f);
+		Assert.False(hint.activeSelf);
+
+		hint.SetActive(true);
+		UnityHost.RunSeconds(0.2f);
+		hint.SetActive(false);
+		hint.SetActive(true);
+		UnityHost.RunSeconds(0.55f);
 		Assert.False(hint.activeSelf);
 	}
 }

@@ -58,7 +58,7 @@ public class SocialTests
 	[Fact]
 	public void LifeGiftResponseNamesTheFriendAndGiftBackReachesTheServer()
 	{
-		Boot("Ann");
+		Boot("Ann", "Bob");
 		Auth.LoginWithGoogle(null);
 		Wealth.Consume(WealthType.LIVES, 1, TransactionType.LifeGift);
 		var gift = new GiftResponse { id = 1, uid = "Ann", type = GiftType.LIFE };
@@ -74,6 +74,12 @@ public class SocialTests
 		Assert.True(closed);
 		Assert.False(popup.gameObject.activeSelf);
 		Assert.Equal(GiftType.LIFE, SentTo("Ann").Single().type);
+
+		var gifts = new List<GiftResponse> { gift, new GiftResponse { id = 2, uid = "Bob", type = GiftType.LIFE } };
+		ReceivedGiftPopup.ShowPopup(gift, gifts, GiftType.LIFE);
+		Tap(popup.GiftBackButton);
+		Assert.Single(SentTo("Ann"));
+		Assert.Single(SentTo("Bob"));
 		Assert.Empty(UnityHost.errors);
 	}
 
@@ -118,9 +124,11 @@ public class SocialTests
 			((Progress)The.progress).GetLevel(Campaign.FirstCampaign, index, true).completed = true;
 		var key = new GiftResponse { id = 1, uid = "Ann", type = GiftType.UNLOCK_ACCEPTED };
 
-		GuiBase.GiftResponsePopups(key, new List<GiftResponse> { key }, null);
+		bool closed = false;
+		GuiBase.GiftResponsePopups(key, new List<GiftResponse> { key }, () => closed = true);
 
 		Assert.Equal(opens, Open<ReceivedKeyPopup>());
+		Assert.Equal(!opens, closed);
 		if (opens)
 			Assert.Equal("Ann Lee sent you a key!", Popup<ReceivedKeyPopup>().PopupName.text);
 	}
@@ -130,6 +138,9 @@ public class SocialTests
 	{
 		Boot("Ann");
 		Wealth.Consume(WealthType.LIVES, 2, TransactionType.LifeGift);
+		MailBoxPopup.ShowPopup();
+		Popup<MailBoxPopup>().Close();
+		Mail(GiftType.GIFT, 5, 50);
 		Mail(GiftType.LIFE, 1, 40);
 		Mail(GiftType.MESSAGE, 2, 30).items.Add(new MailboxBonusItem { type = "LIFE", amount = 1 });
 		Mail(GiftType.GIFT, 3, 20);
@@ -140,12 +151,14 @@ public class SocialTests
 		try {
 			MailBoxPopup.ShowPopup();
 			var popup = Popup<MailBoxPopup>();
-			Assert.Equal(new long[] { 4, 3, 2, 1 }, popup.panel.GetComponentsInChildren<MailBoxButton>().Select(b => b.GetMailboxItem().id));
+			Assert.Equal(new long[] { 4, 3, 2, 1, 5 }, popup.panel.GetComponentsInChildren<MailBoxButton>().Select(b => b.GetMailboxItem().id));
+			Assert.True(popup.acceptButton.isEnabled);
+			popup.panel.GetComponentsInChildren<MailBoxButton>()[4].Selected = false;
 
 			Tap(popup.acceptButton);
 
 			Assert.Equal(5, Wealth.Get(WealthType.LIVES));
-			Assert.Equal(0, The.progress.mailbox.Count());
+			Assert.Equal(5, The.progress.mailbox.GetItems().Single().id);
 			Assert.False(popup.gameObject.activeSelf);
 			Assert.Equal(4, response.id);
 			Assert.Equal("3", SentTo("Ann").Single(m => m.type == GiftType.ACCEPT).data);
