@@ -35,10 +35,10 @@ public class OfferData
         offerData.originProductId = PurchaseKind.None;
         try
         {
-            string text = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("originProductId"));
-            if (text != string.Empty)
+            string originId = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("originProductId"));
+            if (originId != string.Empty)
             {
-                offerData.originProductId = (PurchaseKind)Enum.Parse(typeof(PurchaseKind), text);
+                offerData.originProductId = (PurchaseKind)Enum.Parse(typeof(PurchaseKind), originId);
             }
         }
         catch (Exception exception)
@@ -48,15 +48,15 @@ public class OfferData
         offerData.targetProductId = PurchaseKind.None;
         try
         {
-            string text2 = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("targetProductId"));
-            if (text2 != string.Empty)
+            string targetId = Utils.DecodeEncodedNonAsciiCharacters(source.GetString("targetProductId"));
+            if (targetId != string.Empty)
             {
-                offerData.targetProductId = (PurchaseKind)Enum.Parse(typeof(PurchaseKind), text2);
+                offerData.targetProductId = (PurchaseKind)Enum.Parse(typeof(PurchaseKind), targetId);
             }
         }
-        catch (Exception exception2)
+        catch (Exception exception)
         {
-            Debug.LogError("Enum parse error " + exception2);
+            Debug.LogError("Enum parse error " + exception);
         }
         JSONArray array = source.GetArray("rewards");
         if (array != null)
@@ -65,9 +65,8 @@ public class OfferData
             IEnumerator enumerator = array.GetEnumerator();
             while (enumerator.MoveNext())
             {
-                JSONValue jSONValue = (JSONValue)enumerator.Current;
-                Reward source2 = Reward.DeserializeJson(jSONValue.Obj);
-                offerData.rewards.Add(source2);
+                JSONValue value = (JSONValue)enumerator.Current;
+                offerData.rewards.Add(Reward.DeserializeJson(value.Obj));
             }
         }
         offerData.imageUrl = source.GetString("imageUrl");
@@ -92,7 +91,7 @@ public class OfferData
         jsonObject.Add("targetProductId", Utils.EncodeNonAsciiCharacters(this.targetProductId.ToString()));
         if (this.rewards != null)
         {
-            JSONArray jSONArray = new JSONArray();
+            JSONArray rewardsArray = new JSONArray();
             using (List<Reward>.Enumerator enumerator = this.rewards.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -100,15 +99,15 @@ public class OfferData
                     Reward current = enumerator.Current;
                     if (current != null)
                     {
-                        jSONArray.Add(current.SerializeJson());
+                        rewardsArray.Add(current.SerializeJson());
                     }
                     else
                     {
-						jSONArray.Add(new JSONValue((JsonObject)null));
+						rewardsArray.Add(new JSONValue((JsonObject)null));
                     }
                 }
             }
-            jsonObject.Add("rewards", jSONArray);
+            jsonObject.Add("rewards", rewardsArray);
         }
         if (this.imageUrl != null)
             jsonObject.Add("imageUrl", this.imageUrl);
