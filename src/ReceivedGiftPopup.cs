@@ -119,8 +119,7 @@ public class ReceivedGiftPopup : IngamePopup
 
         if (Friends.FriendExists(giftUid))
         {
-            FriendInfo friendInfo = Friends.GetFriendInfo(giftUid);
-            SetFriendInfo(friendInfo);
+            SetFriendInfo(Friends.GetFriendInfo(giftUid));
         }
         else
         {
@@ -147,17 +146,17 @@ public class ReceivedGiftPopup : IngamePopup
         }
         else
         {
-            string str2;
+            string descr;
             CampaignLevelIndex campaignLevelIndex = ProgressLogic.GetMaxUnlockedLevelAndCampaign();
             if (ProgressLogic.GetRemainingKeys(campaignLevelIndex.campaign, campaignLevelIndex.levelIndex) > 0)
             {
-				str2 = string.Format(Localization.Get("ReceivedKeysDescr"), (giftsFromOtherFriends + 1) + " [key]");
+				descr = string.Format(Localization.Get("ReceivedKeysDescr"), (giftsFromOtherFriends + 1) + " [key]");
             }
             else
             {
-                str2 = Localization.Get("ReceivedKeysMaxDescr");
+                descr = Localization.Get("ReceivedKeysMaxDescr");
             }
-            PopupDescr.text = str2;
+            PopupDescr.text = descr;
         }
 
     }
