@@ -29,17 +29,16 @@ public class GuiBase {
 	}
 	
 	public static UIRoot UIRoot2D {
-		get { return GuiPrefabs != null ? GuiPrefabs.uiRoot2D : (UIRoot)null; }
+		get { return GuiPrefabs != null ? GuiPrefabs.uiRoot2D : null; }
 	}
 
 	public static UnityEngine.UI.CanvasScaler UIRootCanvas {
-		get { return GuiPrefabs != null ? GuiPrefabs.uiRootCanvas : (UnityEngine.UI.CanvasScaler)null; }
+		get { return GuiPrefabs != null ? GuiPrefabs.uiRootCanvas : null; }
 	}
 
 	public static bool ShowShortcuts {
 		get {
-			int showShortcut = Prefs.GetInt(PrefsKind.ShowShortcuts, 1);
-			return showShortcut != 0;
+			return Prefs.GetInt(PrefsKind.ShowShortcuts, 1) != 0;
 		}
 		set {
 			Prefs.SetInt(PrefsKind.ShowShortcuts, value ? 1 : 0);
@@ -91,8 +90,7 @@ public class GuiBase {
 	static public void UpdateResizeKoef() {
 		float minimalWidth = GetMinimalWidth();
 		float minimalHeight = GetMinimalHeight();
-		float newKoef = Mathf.Min( Screen.width / minimalWidth, Screen.height / minimalHeight );
-		resizeKoef = newKoef;
+		resizeKoef = Mathf.Min( Screen.width / minimalWidth, Screen.height / minimalHeight );
 	}
 
 	static public void SetGuiMatrix() {
@@ -380,8 +378,7 @@ public class GuiBase {
 	}
 
 	public static Vector2 SetPosition(Vector2 globalPosition) {
-		Vector3 guiPosition = GuiCamera.ViewportToWorldPoint(Camera.main.WorldToViewportPoint(globalPosition));
-		return guiPosition;
+		return GuiCamera.ViewportToWorldPoint(Camera.main.WorldToViewportPoint(globalPosition));
 	}
 
 	public static Vector2 FromUIPositionToWorld(Vector2 uiWorldPosition) {
@@ -391,15 +388,13 @@ public class GuiBase {
 	public static Vector2 GetUIPositionFromCameraWorldPosition(Vector2 globalPosition) {
 		Vector3 temp = Camera.main.WorldToViewportPoint(globalPosition) - new Vector3(0.5f, 0.5f);
 		temp /= resizeKoef;
-		Vector3 guiPosition = GuiCamera.ViewportToScreenPoint(temp);
-		return guiPosition;
+		return GuiCamera.ViewportToScreenPoint(temp);
 	}
 
 	public static Vector3 GetRelativeToRootPosition(Transform transform) {
 		Vector3 temp = GuiCamera.WorldToViewportPoint(transform.position) - new Vector3(0.5f, 0.5f);
 		temp /= resizeKoef;
-		Vector3 guiPosition = GuiCamera.ViewportToScreenPoint(temp);
-		return guiPosition;
+		return GuiCamera.ViewportToScreenPoint(temp);
 	}
 
 	public static void ShowProgress()
