@@ -18,7 +18,7 @@ public abstract class WaterFlow : MonoBehaviour
     protected int heightScaled;
 
     private float[,] flow; //cell presentation
-    private float[,] flow2; //buffer for final
+    private float[,] nextFlow; //buffer for final
     private bool[,] fullFilled;
     private bool[,] front;
 
@@ -41,21 +41,21 @@ public abstract class WaterFlow : MonoBehaviour
 
     protected abstract void OnFilledBigCell(int i, int j);
 
-    public virtual void ManualStart(int width1, int height1, int beforex1, int beforey1, int afterx1, int aftery1,
+    public virtual void ManualStart(int columns, int rows, int beforex1, int beforey1, int afterx1, int aftery1,
         Func<int, int, bool> isAvailableCallback)
     {
         beforex = beforex1;
         beforey = beforey1;
 
-        width = beforex + width1 + afterx1;
-        height = beforey + height1 + aftery1;
+        width = beforex + columns + afterx1;
+        height = beforey + rows + aftery1;
 
         widthScaled = width * scale;
         heightScaled = height * scale;
         isAvailable = isAvailableCallback;
 
         flow = new float[heightScaled, widthScaled];
-        flow2 = new float[heightScaled, widthScaled];
+        nextFlow = new float[heightScaled, widthScaled];
         fullFilled = new bool[height, width];
         front = new bool[height, width];
         maxYfilled = int.MinValue + 1000;
@@ -103,9 +103,9 @@ public abstract class WaterFlow : MonoBehaviour
 
     public bool IsFlooded(int x, int y)
     {
-        var finalX = y + beforey;
-        var finalY = x + beforex;
-        return fullFilled[finalX, finalY];
+        var finalY = y + beforey;
+        var finalX = x + beforex;
+        return fullFilled[finalY, finalX];
     }
 
     public virtual void ManualUpdate()
@@ -118,7 +118,7 @@ public abstract class WaterFlow : MonoBehaviour
                 var gameX = big_x - beforex;
                 var gameY = big_y - beforey;
                 if (!front[big_y, big_x] || fullFilled[big_y, big_x] || !isAvailable(gameX, gameY)) continue;
-                var f = true;
+                var allFilled = true;
                 var hasChanges = false;
                 for (var i = 0; i < scale; ++i)
                     for (var j = 0; j < scale; ++j)
@@ -183,21 +183,21 @@ public abstract class WaterFlow : MonoBehaviour
                             }
                         }
                         result = Mathf.Clamp01(result);
-                        var earlier = flow2[y, x];
+                        var earlier = nextFlow[y, x];
                         if (earlier + 0.0001f < result)
                         {
                             hasChanges = true;
                             isReady = false;
-                            flow2[y, x] = result;
+                            nextFlow[y, x] = result;
                             if (earlier < 1 - 0.0001f && result >= 1 - 0.0001f)
                                 FillCellFull(x, y);
                             else if (result > 0.0001f)
                                 FillCellPartially(x, y, result);
                         }
                         if (result < 1 - 0.0001f)
-                            f = false;
+                            allFilled = false;
                     }
-                if (f && !fullFilled[big_y, big_x])
+                if (allFilled && !fullFilled[big_y, big_x])
                 {
                     fullFilled[big_y, big_x] = true;
                     The.gameLogic.OnWaterFlood(big_x - beforex, gameY);
@@ -219,7 +219,7 @@ public abstract class WaterFlow : MonoBehaviour
 
         for (var i = 0; i < widthScaled; ++i)
             for (var j = 0; j < heightScaled; ++j)
-                flow[j, i] = flow2[j, i];
+                flow[j, i] = nextFlow[j, i];
 
         if (audioSource == null)
         {

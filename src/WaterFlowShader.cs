@@ -9,15 +9,15 @@ public class WaterFlowShader : WaterFlow
     private bool textureChanged;
     private MeshRenderer meshRenderer;
 
-    public override void ManualStart(int width1, int height1, int beforex1, int beforey1, int afterx1, int aftery1,
+    public override void ManualStart(int columns, int rows, int beforex1, int beforey1, int afterx1, int aftery1,
                                      System.Func<int, int, bool> isAvailableCallback)
     {
-        base.ManualStart(width1, height1, beforex1, beforey1, afterx1, aftery1, isAvailableCallback);
+        base.ManualStart(columns, rows, beforex1, beforey1, afterx1, aftery1, isAvailableCallback);
 
         texture = new Texture2D(widthScaled, heightScaled);
         texture.wrapMode = TextureWrapMode.Repeat;
 
-        var go = The.gameLogic.AddChild(planePrefab, Cell.GetTargetPosition(width1*0.5f - 0.5f, height1*0.5f - 0.5f));
+        var go = The.gameLogic.AddChild(planePrefab, Cell.GetTargetPosition(columns*0.5f - 0.5f, rows*0.5f - 0.5f));
         go.transform.localScale = new Vector3(width, -height*Cell.height);
         meshRenderer = go.GetComponent<MeshRenderer>();
         meshRenderer.material.mainTexture = texture;
