@@ -159,15 +159,15 @@ public class MovingJelly : CellContent
         return true;
     }
 
-    private void Move(Cell cell1)
+    private void Move(Cell targetCell)
     {
         cell.movingJelly = null;
-        cell1.movingJelly = this;
-        cell = cell1;
-        StartCoroutine(MoveAnimation(cell1, cell1.localPosition - transform.localPosition));
+        targetCell.movingJelly = this;
+        cell = targetCell;
+        StartCoroutine(MoveAnimation(targetCell, targetCell.localPosition - transform.localPosition));
     }
 
-    IEnumerator MoveAnimation(Cell cell1, Vector3 direction)
+    IEnumerator MoveAnimation(Cell targetCell, Vector3 direction)
     {
         float targetPath = direction.magnitude;
         direction = direction.normalized;
@@ -183,10 +183,10 @@ public class MovingJelly : CellContent
             yield return null;
         }
 
-        if (cell1 == null)
+        if (targetCell == null)
             yield break;
 
-        transform.localPosition = cell1.localPosition;
+        transform.localPosition = targetCell.localPosition;
     }
 
     public override CellKind GetCellKind()
