@@ -142,8 +142,7 @@ public class StarsWidget : MonoBehaviour
         if (timeScore)
         {
             int newScore = stars == 1 ? 0 : score;
-            var textScore = GetScoreText(currentLevel, newScore, true, formatStarScore);
-            return textScore;
+            return GetScoreText(currentLevel, newScore, true, formatStarScore);
         }
         else
         {
@@ -291,12 +290,12 @@ public class StarsWidget : MonoBehaviour
 
 	}
 
-    static void SetSpriteColor(UISprite star1, Color spriteColor, string spriteName)
+    static void SetSpriteColor(UISprite sprite, Color spriteColor, string spriteName)
     {
-        if (star1 != null)
+        if (sprite != null)
         {
-            star1.spriteName = spriteName;
-            star1.color = spriteColor;
+            sprite.spriteName = spriteName;
+            sprite.color = spriteColor;
         }
         else
         {
