@@ -13,7 +13,7 @@ public class NoAdsPopup : PremiumPopup
         if (PopupExists())
         {
 			NoAdsPopup popup = PrefabLibrary.GetPreloadedPopup(typeof(NoAdsPopup), 0) as NoAdsPopup;
-            popup.SetText();
+            popup.PrepareFreeAd();
             popup.StartAnimation();
         }
         else

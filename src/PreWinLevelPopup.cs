@@ -23,7 +23,7 @@ public class PreWinLevelPopup : IngamePopup
 		}
 		
 		PreWinLevelPopup popup = PrefabLibrary.GetPreloadedPopup(typeof(PreWinLevelPopup), 0) as PreWinLevelPopup;
-		popup.SetLivesLeft();
+		popup.SetTextsAndAutoClose();
 		popup.onClose = onClose;
 		
 		popup.CheckPausePopups();
@@ -35,23 +35,23 @@ public class PreWinLevelPopup : IngamePopup
 		LevelPausePopup.CloseInstance(); 
     }
 
-    internal void SetLivesLeft()
+    internal void SetTextsAndAutoClose()
     {
         if (winLabel != null)
         {
             winLabel.text = string.Format(Localization.Get("VictoryO"), LanguageUtils.GetGender(Friends.GetMyGender()));
         }
 
-        int j = 2000;
+        int closeDelay = 2000;
         if (GlobalSetup.bot)
         {
-            j = 800;
+            closeDelay = 800;
         }
         if (loseTextLabel != null)
         {
             loseTextLabel.text = Localization.Get(The.levelAbstract.WinCondition.ToString());
-            j += 700;
+            closeDelay += 700;
         }
-        UIUtils.SetTimeout(Close, j, "PreWinAnimationAutoClose", true, false);
+        UIUtils.SetTimeout(Close, closeDelay, "PreWinAnimationAutoClose", true, false);
     }
 }

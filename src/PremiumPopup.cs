@@ -12,7 +12,7 @@ public class PremiumPopup : IngamePopup {
 		}
     }
 
-	internal void SetText() {
+	internal void PrepareFreeAd() {
 		if(FreeButton != null) {
 			EventDelegate.Set(FreeButton.onClick, () => {
 				Close();
@@ -44,7 +44,7 @@ public class PremiumPopup : IngamePopup {
     {
         PremiumPopup popup = PrefabLibrary.GetPreloadedPopup(typeof(PremiumPopup), 0) as PremiumPopup;
         popup.onClose = onClose;
-        popup.SetText();
+        popup.PrepareFreeAd();
 		popup.StartAnimation();
     }
 }

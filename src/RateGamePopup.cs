@@ -66,11 +66,11 @@ public class RateGamePopup : IngamePopup
 
     public void StarTapped(GameObject star)
     {
-		int i = star.transform.GetSiblingIndex();
-		i++;
+		int rating = star.transform.GetSiblingIndex();
+		rating++;
 		for (int j = 0; j < RateStarsON.Length; j++)
 		{
-		    if (j < i)
+		    if (j < rating)
 		    {
 				RateStarsON[j].SetActive(true);
 				RateStarsOFF[j].SetActive(false);
@@ -84,7 +84,7 @@ public class RateGamePopup : IngamePopup
 	
 		YesButton.isEnabled = true;
 		YesButton.SetState(UIButtonColor.State.Normal, true);
-		Stars = i;
+		Stars = rating;
 		Debug.Log(Stars);
     }
 

@@ -8,8 +8,8 @@ public class WaitingRubyPopup : IngamePopup, IResourcesListener
     private int rubyCount;
     private static WaitingRubyPopup popup;
 
-    public void SetRubies(int get) {
-        this.rubyCount = get;
+    public void SetRubies(int rubies) {
+        this.rubyCount = rubies;
     }
     
     protected override void ManualAwake() {
