@@ -38,16 +38,16 @@ public class UnityAdsProvider : AbstractAdsProvider
     }
     
     public override void Show (UnityAdManager manager, VideoAdsPlace place, OnAdFinished onFinished) {
-        string defaultZone = "rewardedVideoZone";
+        string zone = "rewardedVideoZone";
         if (!string.IsNullOrEmpty (The.config.admobMediation.UnityZoneId)) {
-            defaultZone = The.config.admobMediation.UnityZoneId;
+            zone = The.config.admobMediation.UnityZoneId;
         }
         if (place == VideoAdsPlace.WinLevelAuto || place == VideoAdsPlace.LoseLevelAuto) {
-            defaultZone = "defaultZone";
+            zone = "defaultZone";
         }
         VideoAdEvent eventConfig = UnityAdManager.GetConfig (place);
         if (!string.IsNullOrEmpty (eventConfig.data)) {
-            defaultZone = eventConfig.data;
+            zone = eventConfig.data;
         }
         UnityEngine.Advertisements.ShowOptions options = new UnityEngine.Advertisements.ShowOptions ();
         options.resultCallback = delegate(UnityEngine.Advertisements.ShowResult result) {
@@ -82,6 +82,6 @@ public class UnityAdsProvider : AbstractAdsProvider
         };
 
         UnityAdManager.DisableNGUI ();
-        UnityEngine.Advertisements.Advertisement.Show (defaultZone, options);
+        UnityEngine.Advertisements.Advertisement.Show (zone, options);
     }
 }
