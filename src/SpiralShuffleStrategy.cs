@@ -32,7 +32,7 @@ public class SpiralShuffleStrategy : ShuffleStrategy {
 					() => {
 						shuffleFinished = true;
 					},
-					1000);
+					FrameUtils.MILISECONDS_IN_SECOND);
 			},
 			(int)(secondsToWaitBeforeExpanding * FrameUtils.MILISECONDS_IN_SECOND));
 	}
