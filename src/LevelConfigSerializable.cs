@@ -13,9 +13,8 @@ public class Row
 
 	public Row(int rowNumber, int maxColumnCount, ItemKind? item = null)
 	{
-		var totalCellCount = maxColumnCount;
 		cells = new List<CellConfig>();
-		for (var columnNumber = 0; columnNumber < totalCellCount; columnNumber++)
+		for (var columnNumber = 0; columnNumber < maxColumnCount; columnNumber++)
 		{
 			var cell = LevelConfigBoard.GetDefaultCell();
 			if (item == null)
@@ -887,9 +886,8 @@ public class TestRow
 
 	public TestRow(int rowNumber, int maxColumnCount)
 	{
-		var totalCellCount = maxColumnCount;
 		cells = new List<TestCell>();
-		for (var columnNumber = 0; columnNumber < totalCellCount; columnNumber++)
+		for (var columnNumber = 0; columnNumber < maxColumnCount; columnNumber++)
 		{
 			cells.Add(new TestCell());
 		}

@@ -134,8 +134,7 @@ public class LevelRequirementsButtonKeys : LevelRequirementsButton
 
     int GetKeysPrice()
     {
-        int keysPrice = The.rubySetup.LevelUnlockPrice;
-        return keysPrice;
+        return The.rubySetup.LevelUnlockPrice;
     }
 
     private int NeededKeys()
@@ -147,8 +146,7 @@ public class LevelRequirementsButtonKeys : LevelRequirementsButton
     {
         if (Wealth.Consume(WealthType.RUBIES, GetKeysPrice(), TransactionType.ConvertRubiesToKeys))
         {
-            int neededKeys = NeededKeys();
-            ProgressLogic.AddKeys(neededKeys, this.currentLevelConfig.levelParameters.campaign,
+            ProgressLogic.AddKeys(NeededKeys(), this.currentLevelConfig.levelParameters.campaign,
                 this.currentLevelConfig.levelParameters.index);
             UnlockLevel();
         }
