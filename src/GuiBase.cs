@@ -294,13 +294,7 @@ public class GuiBase {
 					case GiftType.UNLOCK_ACCEPTED:
 						LevelConfigAbstract maxUnlockedLevel = ProgressLogic.GetLevelConfig(ProgressLogic.GetMaxUnlockedLevelAndCampaign());
 						LevelRequirements levelRequirements = maxUnlockedLevel.GetRequirements();
-						if (levelRequirements == null){
-							if (onClose != null) {
-								onClose();
-							}
-							return;
-						}
-						if (!levelRequirements.IsKeys()) {
+						if (levelRequirements == null || !levelRequirements.IsKeys()) {
 							if (onClose != null) {
 								onClose();
 							}
