@@ -78,7 +78,8 @@ public class BoardTests
 		foreach (var keys in new[] {"", "\"shuffleStrategy\":\"Spiral\","})
 		{
 			var logic = Game.LoadLevel(Game.Level(keys, "R G B Y", "G B Y R", "B Y R G", "Y R G B"));
-			UnityHost.RunSeconds(4);
+			// A settled deal may have no move left and shuffle again (about 2.5 s each with the spiral).
+			UnityHost.RunSeconds(10);
 
 			Assert.True(logic.IsReady());
 			Assert.Equal(2, logic.hint.Count);
